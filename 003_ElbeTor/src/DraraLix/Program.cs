@@ -1,0 +1,18 @@
+namespace DraraLix
+{
+    internal static class Program
+    {
+        /// <summary>
+        ///  The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // To customize application configuration such as set high DPI settings or default font,
+            // see https://aka.ms/applicationconfiguration.
+            ApplicationConfiguration.Initialize();
+            // Returns once Form1 closes, which Analyser does on every path.
+            Application.Run(new Form1());
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace ElbeTor;
+
+static class ApplicationConfiguration
+{
+    public static void Initialize()
+    {
+        // Initialize runtime settings
+        Application.EnableVisualStyles();
+        // Must run before any window is created, or it throws.
+        Application.SetCompatibleTextRenderingDefault(false);
+
+        // System-aware high-DPI mode
+        Application.SetHighDpiMode(HighDpiMode.SystemAware);
+    }
+}

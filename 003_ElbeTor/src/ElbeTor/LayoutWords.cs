@@ -1,0 +1,92 @@
+namespace ElbeTor
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    class LayoutWords
+    {
+        public void Render(List<Consts.Word> Words, PanelPage Page, int PageNum, decimal FontGuess)
+        {
+            #region update screen coordinates for the new size
+
+            // Clearing first drops the labels from the previous render so a page change or resize
+            // does not stack them.
+            Page.Controls.Clear();
+            foreach (Consts.Word w in Words)
+            {
+                if (PageNum == w.Page)
+                {
+
+                    // Xmm and Ymm divided by the page size give fractions, so words scale with any
+                    // panel size.
+                    decimal kf = w.Xmm / Page.WidthMM;
+                    kf = Page.ClientSize.Width * kf;
+
+
+                    decimal op = w.Ymm / Page.HeightMM;
+                    op = Page.ClientSize.Height * op;
+
+                    w.PanelX = (int)Math.Round(kf);
+                    // PDF Y grows upward from the bottom and panel Y grows downward, so the value
+                    // is flipped against the client height.
+                    w.PanelY = Page.ClientSize.Height - (int)Math.Round(op);
+
+                }
+
+
+            }
+            #endregion
+
+
+            // FontGuess is a line spacing in points; it is turned into millimetres and then into
+            // panel pixels in the same way as Y.
+            decimal fontGuess = Consts.PointToMM(FontGuess);
+            // To get the height then use the same formula as above for X
+            fontGuess = (fontGuess / Page.HeightMM) * Page.ClientSize.Height;
+            // Empirical factor "1.6" below
+            fontGuess /= 1.6m;
+            // Resize the font.
+            Page.Font = new Font(Page.Font.FontFamily, (float)fontGuess, Page.Font.Style);
+
+
+
+            #region show the strings 
+            foreach (Consts.Word w in Words)
+            {
+                if (PageNum == w.Page)
+                {
+
+                    Label L = new Label();
+                    L.Font = new Font(Page.Font, FontStyle.Regular);
+                    L.Left = w.PanelX;
+                    L.Top = w.PanelY;
+                    L.Text = w.value;
+                    L.AutoSize=true;
+
+                    L.MouseEnter += (s, e) => {
+                        // A new font is made on each hover, derived from the current one, so only
+                        // the style changes and the size stays the same.
+                        L.Font=new Font(L.Font, FontStyle.Bold);
+
+                    };
+                    L.MouseLeave += (s, e) =>
+                    {
+                        L.Font = new Font(L.Font, FontStyle.Regular);
+
+                    };
+
+
+                    Page.Controls.Add(L);
+                }
+            }
+
+            #endregion
+
+
+        }
+
+
+    }
+}
