@@ -8,7 +8,9 @@ namespace DraraLix {
             // on Application in a Windows Forms (.NET Framework) app.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+#if NETCOREAPP3_0_OR_GREATER
             Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
         }
     }
 }

@@ -10,6 +10,8 @@ static class ApplicationConfiguration
         Application.SetCompatibleTextRenderingDefault(false);
 
         // System-aware high-DPI mode
+#if NETCOREAPP3_0_OR_GREATER
         Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
     }
 }
