@@ -1,6 +1,5 @@
 using System.Data;
 using System.Drawing.Drawing2D;
-using System.Reflection.PortableExecutable;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 using System.Web;

@@ -10,6 +10,170 @@ namespace Lannonia
 {
     public partial class formOptions : formSTD
     {
+        // The in-memory tables behind the payment and department grids.
+        private StorageTable DT = new StorageTable("", "betalingID");
+        private StorageTable Afd = new StorageTable("", "afdelingID");
+        // The voucher counters as loaded, and the theme and snap time as the screen opened.
+        private string Bi = "", IBi = "", Ga = "", Ti = "";
+        private string mainColor, formColor, FieldColorWindow, panelColorWindow, fontColor, ButtonColor, ButtonfontColor, ButtonEdgeColor, Highlight;
+        private Color lastColor = Color.Empty;
+        private bool needSave;
+        private int oldms;
+
+        public formOptions()
+        {
+            InitializeComponent();
+            mainColor = GlobalVars.Vars.mainColor;
+            formColor = GlobalVars.Vars.formColor;
+            FieldColorWindow = GlobalVars.Vars.FieldColorWindow;
+            panelColorWindow = GlobalVars.Vars.panelColorWindow;
+            fontColor = GlobalVars.Vars.fontColor;
+            ButtonColor = GlobalVars.Vars.ButtonColor;
+            ButtonfontColor = GlobalVars.Vars.ButtonfontColor;
+            ButtonEdgeColor = GlobalVars.Vars.ButtonEdgeColor;
+            Highlight = GlobalVars.Vars.Highlight;
+            oldms = GlobalVars.Vars.snapMessageTick;
+        }
+
+        /// <summary>
+        /// Pairs a section panel with its menu button, sizes it to its controls and lays it under
+        /// the sections before it.
+        /// </summary>
+        private void Init1(ref int panel, Panel section, Button menu)
+        {
+            menu.Tag = section;
+            int height = 0;
+            foreach (Control control in section.Controls)
+                height = Math.Max(height, control.Bottom);
+            section.Location = new Point(section.Left, panel + 10);
+            section.Height = height + 10;
+            panel = section.Bottom;
+        }
+
+        /// <summary>Applies GlobalVars' colours to the screen and shows them on the colour buttons.</summary>
+        private void setColor()
+        {
+            modUtils.setFormColor(globalVarsInternal.viramaform);
+            modUtils.setFormColor(this);
+            button7.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.mainColor);
+            button8.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.formColor);
+            button9.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.FieldColorWindow);
+            button10.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.panelColorWindow);
+            button11.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.fontColor);
+            button12.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.ButtonColor);
+            button13.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.ButtonfontColor);
+            button14.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.ButtonEdgeColor);
+            button15.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.Highlight);
+            FWidgets.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.Widgets);
+        }
+
+        /// <summary>Gem: every value the screen loaded goes back where it came from, then the screen closes.</summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            tabelData.Forudbetalingkonto = Forudbetalingkonto.ListValue;
+            tabelData.Gavekortkonto = Gavekortkonto.ListValue;
+            tabelData.Tilgodebeviskonto = Tilgodebeviskonto.ListValue;
+            tabelData.Butikskonto = Butikskonto.ListValue;
+            tabelData.Andenkonto = Andenkonto.ListValue;
+            tabelData.Diffkonto = Diffkonto.ListValue;
+            tabelData.Gebyrkonto = GebyrKonto.ListValue;
+            tabelData.GebyrkontoUMoms = GebyrKontoUMoms.ListValue;
+            tabelData.Udlaegskonto = Udlaegskonto.ListValue;
+            tabelData.Pengeskabkonto = Pengeskab.ListValue;
+            tabelData.Bankkonto = Bankkonto.ListValue;
+            tabelData.Bankkonto1 = Bankkonto1.ListValue;
+            tabelData.Bankkonto2 = Bankkonto2.ListValue;
+            tabelData.Bankkonto3 = Bankkonto3.ListValue;
+            tabelData.BankTerminal1 = Bankterminal1.Text;
+            tabelData.BankTerminal2 = Bankterminal2.Text;
+            tabelData.BankTerminal3 = Bankterminal3.Text;
+            tabelData.Bank = Bank.Text;
+            tabelData.Bank1 = Bank1.Text;
+            tabelData.Bank2 = Bank2.Text;
+            tabelData.Bank3 = Bank3.Text;
+            tabelData.BonBund = BonBund.Text;
+            tabelData.TilgodeBund = TilgodeBund.Text;
+            tabelData.Mailserver = MailServer.Text;
+            tabelData.Mailport = modUtils.stringToInt(MailPort.Text);
+            tabelData.MailBruger = MailBruger.Text;
+            tabelData.MailKodeord = MailKodeord.Text;
+            tabelData.Mailfrom = MailAfsender.Text;
+            tabelData.MailBon = MailBon.Text;
+            tabelData.FakturaModtager = FakturaModtager.Text;
+            tabelData.MailFaktura = MailFaktura.Text;
+            tabelData.SMSUser = SMSUser.Text;
+            tabelData.SMSPwd = SMSPwd.Text;
+            tabelData.Firmanavn = Firmanavn.Text;
+            tabelData.Adresse = Adresse.Text;
+            tabelData.Adresse2 = Adresse2.Text;
+            tabelData.Postnummer = Postnummer.Text;
+            tabelData.By = ByNavn.Text;
+            tabelData.Telefon = Telefon.Text;
+            tabelData.Mail = Mail.Text;
+            tabelData.CVR = CVR.Text;
+            tabelData.RegKonto = RegKonto.Text;
+            tabelData.eAccessToken = eToken.Text;
+            tabelData.eYear = eYear.Text;
+            tabelData.eJournal = eJournalNr.Text;
+            tabelData.eDepartment = eDepartment.Text;
+            tabelData.dClientID = dClientID.Text;
+            tabelData.dSecret = dClientSecret.Text;
+            tabelData.dFirmaID = dFirmaID.Text;
+            tabelData.dAPI = dAPI.Text;
+            tabelData.deAuto = edAuto.Checked ? 1 : 0;
+            tabelData.showID = showID.Text;
+            tabelData.TilgodeOverKr = modUtils.stringToDecimal(TilgodeOver.Text);
+            tabelData.ReturOver = modUtils.stringToDecimal(ReturOver.Text);
+            tabelData.Bit.setBit("gotoMenuAfterPos", OpenPOS.Checked);
+            tabelData.Bit.setBit("ReturnGotoPos", closePOS.Checked);
+            tabelData.Bit.setBit("CutEfterTilgode", KlipTilgode.Checked);
+            tabelData.Bit.setBit("ReturAltid", ReturAltid.Checked);
+            tabelData.Bit.setBit("TilgodeFjern", TilgodeFjern.Checked);
+            tabelData.Bit.setBit("ReturvTilgode", ReturvTilgode.Checked);
+
+            Afdelinger.CloseViewer();
+            Betaling.CloseViewer();
+            StorageDataWorker SW = new StorageDataWorker();
+            string afdelinger = "";
+            while (Afd.findNextRow(SW))
+                afdelinger += (afdelinger == "" ? "" : "^") + SW.activeRow.getString("Afd") + "^" + SW.activeRow.getString("Navn") + "^" + SW.activeRow.getString("Byttedage");
+            tabelData._AfdelingsData = afdelinger;
+            tabelData.PrepareAfdelinger();
+            SW = new StorageDataWorker();
+            string payment = "";
+            while (DT.findNextRow(SW))
+                payment += (payment == "" ? "" : "|") + SW.activeRow.getString("Type") + "@" + SW.activeRow.getString("Konto");
+            tabelData.Payment = payment;
+
+            if (Bilag.Text != Bi) tabelNumbers.setField("Bilag", modUtils.stringToInt(Bilag.Text));
+            if (IndBilag.Text != IBi) tabelNumbers.setField("InterneBilag", modUtils.stringToInt(IndBilag.Text));
+            if (Gavekort.Text != Ga) tabelNumbers.setField("Gavekort", modUtils.stringToInt(Gavekort.Text));
+            if (Tilgode.Text != Ti) tabelNumbers.setField("Tilgode", modUtils.stringToInt(Tilgode.Text));
+
+            GlobalVars.Vars.ShowLogoOnBon = visLogo.Checked;
+            GlobalVars.Vars.snapMessageTick = modUtils.stringToInt(ms.Text);
+            GlobalVars.Vars.GridLines = Grid.Checked ? 1 : 0;
+            GlobalVars.Vars.ImagePath = ImagePath.Text;
+            GlobalVars.Vars.DKEXEpause = modUtils.stringToInt(PauseDKEXE.Text);
+            GlobalVars.Vars.printerBarCodeSize1 = printerBarCodeSize1.Checked;
+            GlobalVars.Vars.printerBarCodeSize2 = printerBarCodeSize2.Checked;
+            if (Bon.SelectedIndex >= 0) GlobalVars.Vars.BonPrinter = Bon.Text;
+            if (Streg1.SelectedIndex >= 0) GlobalVars.Vars.StregPrinter1 = Streg1.Text;
+            if (Streg2.SelectedIndex >= 0) GlobalVars.Vars.StregPrinter2 = Streg2.Text;
+            if (A4.SelectedIndex >= 0) GlobalVars.Vars.A4Printer = A4.Text;
+
+            tabelData.save();
+            handleGlobalVars.save();
+            needSave = true;
+            Close();
+        }
+
+        /// <summary>Fortryd (ESC): closes without saving; FormClosing brings the colours back.</summary>
+        private void button2_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void CompanyData_Shown(object sender, EventArgs e)
         {
             // One counter is passed by ref through every Init1 call, pairing each section panel
@@ -560,10 +724,10 @@ namespace Lannonia
 
         private void button38_Click(object sender, EventArgs e)
         {
-            // GetInt32 excludes its upper bound, so the code is "K" plus a 7-digit number from
+            // Next excludes its upper bound, so the code is "K" plus a 7-digit number from
             // 1000000 to 8999999, for example "K4821937". It is printed before it is stored, so
             // the printed slip and the saved code are the same value.
-            String Kode = "K" + RandomNumberGenerator.GetInt32(1000000, 9000000).ToString("0");
+            String Kode = "K" + new Random().Next(1000000, 9000000).ToString("0");
             Rapporter.ReportScanSelvID(Kode);
             tabelData.SelfKode = Kode;
             tabelData.save();

@@ -496,7 +496,7 @@ namespace Lannonia
                 return;
             }
 
-            using (StreamReader sr = new StreamReader(Path, Encoding.Latin1))
+            using (StreamReader sr = new StreamReader(Path, Encoding.GetEncoding(28591)))
             {
                 WaitMessage.ShowMessage("Indlæser SQL fil");
                 string Line = "";

@@ -790,7 +790,7 @@ namespace Lannonia
                         }
                         dbcmd.CommandTimeout = 240;
                         WaitMessage.ShowMessage("Gemmer tabel " + table);
-                        using (StreamWriter sw = new StreamWriter(filename, true, Encoding.Latin1))
+                        using (StreamWriter sw = new StreamWriter(filename, true, Encoding.GetEncoding(28591)))
                         {
                             using (SqlDataReader dbreader = dbcmd.ExecuteReader())
                             {
