@@ -92,10 +92,20 @@ namespace Lannonia
         /// <summary>Puts a typed value right by its type's rule, or refuses it, when the field is left.</summary>
         protected override void OnValidating(CancelEventArgs e)
         {
+            // A hidden field (a grid's column editor) is checked by its grid.
+            if (Visible)
+                Validate(e);
+            base.OnValidating(e);
+        }
+
+        internal void Validate(CancelEventArgs e)
+        {
             switch (type)
             {
                 case "intType":
                     int i;
+                    if (Text == "")
+                        Text = "0";
                     if (!int.TryParse(Text, out i) || AutoCompleteCustomSource.Count >= 2 &&
                         (i < modUtils.stringToInt(AutoCompleteCustomSource[0]) || i > modUtils.stringToInt(AutoCompleteCustomSource[1])))
                     {
@@ -126,12 +136,6 @@ namespace Lannonia
                     }
                     break;
             }
-            base.OnValidating(e);
-        }
-
-        internal void Validate(CancelEventArgs e)
-        {
-            OnValidating(e);
         }
 
         protected override void WndProc(ref Message m)

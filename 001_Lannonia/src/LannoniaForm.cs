@@ -35,7 +35,7 @@ namespace Lannonia
             Controls.Add(globalVarsInternal.viramapanel);
             handleGlobalVars.loadLannoniaSize(this);
             modUtils.setFormColor(this);
-            FormClosing += (s, e) => handleGlobalVars.saveLannoniaSize(this);
+            FormClosing += (s, e) => { kommandoTimer.Stop(); handleGlobalVars.saveLannoniaSize(this); };
             kommandoTimer.Tick += (s, e) => tabelLogin.executeKommando(this);
             Shown += (s, e) => BeginInvoke(new Action(Start));
         }
