@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace Lannonia
@@ -46,7 +47,8 @@ namespace Lannonia
         public void SetAlignCenter() { add("ALIGN", "center"); }
         public void SetAlignRight() { add("ALIGN", "right"); }
         /// <summary>Text longer than this many characters is broken into lines at spaces.</summary>
-        public void SetScaleLineBreak(int chars) { add("SCALELINEBREAK", chars); }
+        public void SetScaleLineBreak(int chars) { scaleLineBreak = chars; add("SCALELINEBREAK", chars); }
+        private int scaleLineBreak;
         public void BarcodeCODE128(string code) { add("CODE128", code); }
         public void BarcodeEAN13(string code) { add("EAN13", code); }
         public void SetPaperCut() { add("FINISH", "CUT"); }
@@ -59,22 +61,15 @@ namespace Lannonia
         /// <summary>Prints text broken into at most maxLines lines.</summary>
         public void TextOutMaxLines(string text, string maxLines) { add("TEXT" + maxLines, (text ?? "").Replace("\r", "").Replace("\n", "|")); }
 
-        /// <summary>The text with its line breaks as "|", the print language's line break.</summary>
+        /// <summary>
+        /// The text with its line breaks as "|", the print language's line break; with a scale
+        /// line break set, longer lines are broken at spaces into lines of at most that many
+        /// characters.
+        /// </summary>
         public string BreakToPipe(string text)
         {
-            return (text ?? "").Replace("\r\n", "|").Replace("\n", "|").Replace("\r", "|").Replace("=", "-");
-        }
-    }
-
-    /// <summary>Carries out a command text of LannoniaPrinter: prints it, or with CodeCreate PDF writes it as a PDF file.</summary>
-    public class Printer
-    {
-        public static CreateOfCode CodeCreate = CreateOfCode.Print;
-        public static List<string> pdfs = new List<string>();
-
-        public Printer(string cmd)
-        {
-            throw new NotImplementedException("Printer: filled by the printing issue");
+            var lines = (text ?? "").Replace("\r\n", "\n").Replace("\r", "\n").Split('\n');
+            return string.Join("|", lines.Select(line => scaleLineBreak > 0 ? Printer.Wrap(line, scaleLineBreak) : line));
         }
     }
 }
