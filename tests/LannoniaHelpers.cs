@@ -55,6 +55,8 @@ static class Db
     {
         var dir = Helpers.TempDir();
         if (globalVarsInternal.viramaform.IsDisposed) globalVarsInternal.viramaform = new Form();
+        // The program runs in the shop's Danish culture (dates dd-MM-yyyy, decimal comma).
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("da-DK");
         GlobalVars.Vars = new globalVarData();
         GlobalVars.Vars.Databasenavn = "Lannonia";
         GlobalVars.Vars.connectionStringCreate = "Server=" + dir + ";";

@@ -1,4 +1,8 @@
 using System;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 
@@ -32,9 +36,57 @@ namespace Lannonia
             return value.ValueKind == JsonValueKind.String ? value.GetString() : value.GetRawText();
         }
 
-        public Task<string> PostJsonAsync(int mode, string url, string token, string body, string fileName = "", string pdf = "", string directPdfFile = "")
+        /// <summary>
+        /// Where LANNONIA_ACCOUNTING_URL is set (e.g. http://127.0.0.1:5080), the scheme and host of
+        /// each URL are replaced by it, so the calls reach that server.
+        /// </summary>
+        public static string Target(string url)
         {
-            throw new NotImplementedException("modjsonHandler.PostJsonAsync: filled by the transfer issue");
+            string server = Environment.GetEnvironmentVariable("LANNONIA_ACCOUNTING_URL") ?? "";
+            if (server == "")
+                return url;
+            var uri = new Uri(url);
+            return server.TrimEnd('/') + uri.PathAndQuery;
+        }
+
+        /// <summary>
+        /// Sends the request of a mode (commun.CallBackModes) and returns the reply's text, "" when
+        /// the request fails: Dinero's token (form body, Basic token), file (multipart PDF, Bearer)
+        /// and manual voucher (JSON, Bearer); e-conomic's voucher (3, JSON) and attachment (4,
+        /// multipart PDF), both with the agreement grant token.
+        /// </summary>
+        public async Task<string> PostJsonAsync(int mode, string url, string token, string body, string fileName = "", string pdf = "", string directPdfFile = "")
+        {
+            try
+            {
+                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) })
+                using (var request = new HttpRequestMessage(HttpMethod.Post, Target(url)))
+                {
+                    if (mode == commun.CallBackModes.PostDINERO_GetAccessToken)
+                    {
+                        request.Headers.Authorization = new AuthenticationHeaderValue("Basic", token);
+                        request.Content = new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded");
+                    }
+                    else if (mode == commun.CallBackModes.PostDineroFilesfromPDF || mode == commun.CallBackModes.PostEconomics_Attachment)
+                    {
+                        var file = new ByteArrayContent(File.ReadAllBytes(directPdfFile != "" ? directPdfFile : pdf));
+                        file.Headers.ContentType = new MediaTypeHeaderValue("application/pdf");
+                        request.Content = new MultipartFormDataContent { { file, "file", fileName } };
+                    }
+                    else
+                        request.Content = new StringContent(body, Encoding.UTF8, "application/json");
+                    if (mode == commun.CallBackModes.PostEconomics_Voucher || mode == commun.CallBackModes.PostEconomics_Attachment)
+                        request.Headers.Add("X-AgreementGrantToken", token);
+                    else if (mode != commun.CallBackModes.PostDINERO_GetAccessToken)
+                        request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                    using (var response = await client.SendAsync(request))
+                        return await response.Content.ReadAsStringAsync();
+                }
+            }
+            catch (Exception)
+            {
+                return "";
+            }
         }
     }
 }
