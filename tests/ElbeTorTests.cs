@@ -78,4 +78,52 @@ public class ElbeTorTests
         new LayoutWords().Render(text.Words, page, 2, text.FontGuess);
         Assert.Equal(new[] { "Side", "to", "Bred" }, page.Controls.Cast<Label>().Select(l => l.Text));
     }
+
+    [Fact]
+    public void WindowPagesTurnsAndChangesTheFont()
+    {
+        using var form = new Form1();
+        form.Show();
+        T Get<T>(string name) => (T)typeof(Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        void Call(string name, params object[] args) => typeof(Form1).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, args);
+        var page = Get<PanelPage>("panel4");
+        Call("LoadFile", Invoice(Helpers.TempDir()));
+        Assert.Equal("Lannonia", page.Controls.Cast<Label>().First().Text);
+        Call("button4_Click", null, EventArgs.Empty);
+        Assert.Equal(new[] { "Side", "to", "Bred" }, page.Controls.Cast<Label>().Select(l => l.Text));
+        Call("button4_Click", null, EventArgs.Empty);
+        Assert.Equal("Side", page.Controls.Cast<Label>().First().Text);
+        Call("button3_Click", null, EventArgs.Empty);
+        Assert.Equal("Lannonia", page.Controls.Cast<Label>().First().Text);
+        // The invoice reaches further in X than in Y, so it was laid out in landscape; Drej turns it.
+        Assert.Equal(297m, page.WidthMM);
+        int wide = page.Width;
+        Call("button2_Click", null, EventArgs.Empty);
+        Assert.Equal(210m, page.WidthMM);
+        Assert.True(page.Width < wide);
+        float size = page.Controls.Cast<Label>().First().Font.Size;
+        Call("button6_Click", null, EventArgs.Empty);
+        Assert.Equal(size + 1, page.Controls.Cast<Label>().First().Font.Size, 2);
+        Call("button5_Click", null, EventArgs.Empty);
+        Call("button5_Click", null, EventArgs.Empty);
+        Assert.Equal(size - 1, page.Controls.Cast<Label>().First().Font.Size, 2);
+    }
+
+    [Fact]
+    public void DraraLixTellsAboutAFileItCannotReadAndCloses()
+    {
+        var file = Path.Combine(Helpers.TempDir(), "x.pdf");
+        File.WriteAllText(file, "ikke en pdf");
+        var dir = Helpers.TempDir();
+        var psi = new System.Diagnostics.ProcessStartInfo("mono", $"\"{Path.Combine(Helpers.Bin, "DraraLix.exe")}\" \"{file}\"") { UseShellExecute = false };
+        using var p = System.Diagnostics.Process.Start(psi);
+        // The message box keeps it open until it is answered.
+        Assert.False(p.WaitForExit(4000));
+        // Its OK button is a window of its own: click it.
+        var ok = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "search --onlyvisible --name ^OK$") { UseShellExecute = false, RedirectStandardOutput = true });
+        string window = ok.StandardOutput.ReadToEnd().Split('\n').First();
+        System.Diagnostics.Process.Start("xdotool", "mousemove --window " + window + " 10 10 click 1").WaitForExit();
+        Assert.True(p.WaitForExit(10000));
+        Assert.Equal(0, Helpers.Run(Path.Combine(Helpers.Bin, "DraraLix.exe"), "", dir, 20000).exit);
+    }
 }

@@ -7,6 +7,8 @@ namespace ElbeTor
 
     class LayoutWords
     {
+        private float fitted;
+
         public void Render(List<Consts.Word> Words, PanelPage Page, int PageNum, decimal FontGuess)
         {
             #region update screen coordinates for the new size
@@ -47,8 +49,10 @@ namespace ElbeTor
             fontGuess = (fontGuess / Page.HeightMM) * Page.ClientSize.Height;
             // Empirical factor "1.6" below
             fontGuess /= 1.6m;
-            // Resize the font.
-            Page.Font = new Font(Page.Font.FontFamily, (float)fontGuess, Page.Font.Style);
+            // Resize the font, keeping the steps "Font op" and "Font ned" made on the size fitted last.
+            float extra = fitted > 0 ? Page.Font.Size - fitted : 0;
+            fitted = (float)fontGuess;
+            Page.Font = new Font(Page.Font.FontFamily, Math.Max(1, fitted + extra), Page.Font.Style);
 
 
 
