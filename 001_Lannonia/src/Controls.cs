@@ -147,13 +147,22 @@ namespace Lannonia
                     TextRenderer.DrawText(g, placeholder, Font, ClientRectangle, System.Drawing.SystemColors.GrayText, TextFormatFlags.Left);
         }
 
-        /// <summary>Gives the fields of C (and its children) their start text: a listType field shows its list value.</summary>
+        /// <summary>Gives the fields of C (and its children) their default Value, as the designer sets it.</summary>
         public static void ResetAllTextBoxFields(Control C)
         {
             foreach (Control control in C.Controls)
             {
-                if (control is TextBoxField field && field.type == "listType" && field.Text == (field.ListSource ?? new[] { "" })[0])
-                    field.ListValue = field.listValue;
+                if (control is TextBoxField field && field.Value != null)
+                {
+                    if (field.type == "listType")
+                        field.ListValue = Convert.ToInt32(field.Value);
+                    else if (field.Value is DateTime date)
+                        field.Text = modUtils.DateToStringDate(date, true, true);
+                    else if (field.Value is decimal d)
+                        field.Text = modUtils.decimalToString(d);
+                    else
+                        field.Text = field.Value.ToString();
+                }
                 ResetAllTextBoxFields(control);
             }
         }

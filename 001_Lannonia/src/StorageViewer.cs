@@ -16,6 +16,8 @@ namespace Lannonia
         private readonly DataGridView grid = new DataGridView();
         private StorageTable table;
         private List<TextBoxField> editors = new List<TextBoxField>();
+        // The row the user chose; the grid moves its current cell by itself when it loses focus.
+        private int selected = -1;
 
         public string AdjustabelField { get; set; } = "";
         public bool ReadOnly { get; set; }
@@ -32,6 +34,7 @@ namespace Lannonia
             grid.AllowUserToDeleteRows = false;
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grid.CellEndEdit += (s, e) => SaveRow(e.RowIndex);
+            grid.CurrentCellChanged += (s, e) => { if (grid.ContainsFocus && grid.CurrentRow != null) selected = grid.CurrentRow.Index; };
             grid.CellValidating += (s, e) => e.Cancel = !Valid(editors[e.ColumnIndex], e.FormattedValue?.ToString() ?? "");
             Controls.Add(grid);
         }
@@ -91,8 +94,8 @@ namespace Lannonia
         public StorageDataWorker GetActiveRow()
         {
             var DW = new StorageDataWorker();
-            if (table != null && grid.CurrentRow != null)
-                table.FindThisRow(DW, grid.CurrentRow.Index);
+            if (table != null)
+                table.FindThisRow(DW, selected);
             return DW;
         }
 

@@ -152,6 +152,7 @@ namespace Lannonia
 
             GlobalVars.Vars.ShowLogoOnBon = visLogo.Checked;
             GlobalVars.Vars.snapMessageTick = modUtils.stringToInt(ms.Text);
+            oldms = GlobalVars.Vars.snapMessageTick;
             GlobalVars.Vars.GridLines = Grid.Checked ? 1 : 0;
             GlobalVars.Vars.ImagePath = ImagePath.Text;
             GlobalVars.Vars.DKEXEpause = modUtils.stringToInt(PauseDKEXE.Text);
