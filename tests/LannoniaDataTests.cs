@@ -179,3 +179,42 @@ public class LannoniaDataTests
         Assert.Equal(new List<string> { "Data", "Tal" }, row.GetFieldList("Bilag", "Mangler", false));
     }
 }
+
+public class LannoniaBackupTests
+{
+    [Fact]
+    public void BackupOfATableIsReadIntoAFreshDatabase()
+    {
+        Db.Create();
+        var DW = new StorageDataWorker();
+        DW.activeRow.setString("Kontaktnavn", "Hansen & Co's");
+        new StorageTable("tabelKontakter", "kontaktID").Commit(DW);
+        string file = Path.Combine(Helpers.TempDir(), "backup.sql");
+        using (new Answers())
+            Assert.True(new modStorageDriverMSSQL().Backup("tabelKontakter", file));
+
+        Db.Point();
+        using (new Answers())
+        {
+            modSQL.SQL_Database(null);
+            modSQL.SQL_Create(null);
+        }
+        // The file dialog is answered with the backup file, then the path question with OK.
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Vælg en SQL fil" && f.Visible);
+            if (dialog == null) return;
+            All(dialog).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            All(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+        };
+        timer.Start();
+        using (new Answers())
+            modSQL.SQL_Read(null);
+        timer.Dispose();
+        Assert.Equal("Hansen & Co's", new tabelKontakter().load(DW.activeRow.getInt("kontaktID"), "Kontaktnavn"));
+        Assert.Equal("Lannonia", new tabelKontakter().load(1, "Kontaktnavn"));
+    }
+
+    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+}
