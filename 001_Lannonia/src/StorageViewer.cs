@@ -51,6 +51,9 @@ namespace Lannonia
                 column.AutoSizeMode = editor.DatabaseFieldName == AdjustabelField ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
                 column.Width = editor.Width;
             }
+            // The master field is the first column: locked, it can't be edited.
+            if (grid.Columns.Count > 0)
+                grid.Columns[0].ReadOnly = LockMasterField;
             grid.ReadOnly = ReadOnly;
             grid.AllowUserToAddRows = !ReadOnly;
             grid.BringToFront();
