@@ -54,6 +54,9 @@ static class Db
     public static string Point()
     {
         var dir = Helpers.TempDir();
+        // Windows a failed test left open are closed, so they can't answer for this test's.
+        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is formOptions || f is LannoniaForm).ToList())
+            f.Dispose();
         if (globalVarsInternal.viramaform.IsDisposed) globalVarsInternal.viramaform = new Form();
         // The program runs in the shop's Danish culture (dates dd-MM-yyyy, decimal comma).
         Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("da-DK");

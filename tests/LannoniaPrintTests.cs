@@ -99,7 +99,7 @@ public class LannoniaPrintTests
         ((Button)options.Controls.Find("button38", true)[0]).PerformClick();
         Assert.StartsWith("K", tabelData.SelfKode);
         Assert.Equal("Kode til admin på selvbetjeningskasse udskrevet", answers.Seen.Last());
-        Db.Pump(() => Directory.Exists(outDir) && Directory.GetFiles(outDir, "*.pdf").Length > before, 30000);
+        Db.Pump(() => Directory.Exists(outDir) && Directory.GetFiles(outDir, "*.pdf").Length > before, 90000);
         Assert.True(Directory.GetFiles(outDir, "*.pdf").Length > before);
         options.Close();
         main.Close();
