@@ -98,6 +98,10 @@ public class LannoniaOptionsTests : IDisposable
         var DW = new StorageDataWorker();
         Assert.True(logins.Select(SQLType.standard, "Kommando", "loginID=" + tabelLogin.loginID) && logins.findNextRow(DW));
         Assert.Equal("D", DW.activeRow.getString("Kommando"));
+        // The main window's timer carries it out: the data is reloaded and the command cleared.
+        tabelLogin.executeKommando(main);
+        Assert.True(logins.Select(SQLType.standard, "Kommando", "loginID=" + tabelLogin.loginID) && logins.findNextRow(DW = new StorageDataWorker()));
+        Assert.Equal("", DW.activeRow.getString("Kommando"));
         main.Close();
     }
 
