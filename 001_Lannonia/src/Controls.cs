@@ -15,6 +15,7 @@ namespace Lannonia
     {
         private int listValue;
         private string[] listSource;
+        private List<KeyValuePair<int, string>> listRows;
         private string placeholder = "";
         public bool dateAllowedEmpty { get; set; } = true;
         public bool ownNavigation { get; set; }
@@ -47,8 +48,8 @@ namespace Lannonia
                 {
                     listSource = new[] { AutoCompleteCustomSource[0], AutoCompleteCustomSource[1], AutoCompleteCustomSource[2] };
                     AutoCompleteCustomSource.Clear();
-                    var rows = ListRows();
-                    AutoCompleteCustomSource.AddRange(rows.Select(r => r.Value).ToArray());
+                    listRows = LoadListRows();
+                    AutoCompleteCustomSource.AddRange(listRows.Select(r => r.Value).ToArray());
                     AutoCompleteMode = AutoCompleteMode.SuggestAppend;
                     AutoCompleteSource = AutoCompleteSource.CustomSource;
                 }
@@ -56,7 +57,8 @@ namespace Lannonia
             }
         }
 
-        private List<KeyValuePair<int, string>> ListRows()
+        /// <summary>The list's rows (key, display value), read once when the field first needs them.</summary>
+        private List<KeyValuePair<int, string>> LoadListRows()
         {
             var result = new List<KeyValuePair<int, string>>();
             var table = new StorageTable(listSource[0], listSource[1]);
@@ -76,7 +78,7 @@ namespace Lannonia
                 listValue = value;
                 if (type != "listType" || DesignMode || ListSource == null)
                     return;
-                var row = ListRows().FirstOrDefault(r => r.Key == value);
+                var row = listRows.FirstOrDefault(r => r.Key == value);
                 Text = row.Key == value && value != 0 ? row.Value : "";
             }
         }
@@ -122,7 +124,7 @@ namespace Lannonia
                 case "listType":
                     if (ListSource != null)
                     {
-                        var row = ListRows().FirstOrDefault(r => string.Equals(r.Value, Text, StringComparison.CurrentCultureIgnoreCase));
+                        var row = listRows.FirstOrDefault(r => string.Equals(r.Value, Text, StringComparison.CurrentCultureIgnoreCase));
                         if (row.Value == null && Text != "")
                         {
                             e.Cancel = true;
