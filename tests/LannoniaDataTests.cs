@@ -216,5 +216,5 @@ public class LannoniaBackupTests
         Assert.Equal("Lannonia", new tabelKontakter().load(1, "Kontaktnavn"));
     }
 
-    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+    public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 }

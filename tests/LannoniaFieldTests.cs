@@ -72,4 +72,29 @@ public class LannoniaFieldTests
         Assert.EndsWith("|Gavekort@" + tabelKontoplan.getValueByKonto("5110", "kontoID"), tabelData.Payment);
         main.Close();
     }
+
+    [Fact]
+    public void ARowTypedAcrossTheCellsStaysInTheNewRow()
+    {
+        var (main, options) = Open();
+        var grid = ((StorageViewer)options.Controls.Find("Afdelinger", true)[0]).Controls.OfType<DataGridView>().Single();
+        var first = grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+        // Typed as a user types: a value, then Tab to the next cell; each cell commits the row.
+        grid.Focus();
+        grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+        foreach (var text in new[] { "Lager", "2", "9" })
+        {
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            int column = grid.CurrentCell.ColumnIndex;
+            if (column < grid.Columns.Count - 1) grid.CurrentCell = grid.Rows[grid.CurrentCell.RowIndex].Cells[column + 1];
+            else grid.EndEdit();
+            Application.DoEvents();
+        }
+        Assert.Equal(new object[] { "Lager", "2", "9" }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+        Assert.Equal(first, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+        Assert.Same(grid.Rows[1], grid.CurrentRow);
+        options.Close();
+        main.Close();
+    }
 }

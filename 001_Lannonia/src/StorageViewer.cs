@@ -107,6 +107,8 @@ namespace Lannonia
         {
             if (table != null && !grid.IsCurrentCellInEditMode)
             {
+                int row = grid.CurrentCell?.RowIndex ?? -1, column = grid.CurrentCell?.ColumnIndex ?? 0;
+                bool onNewRow = grid.CurrentRow?.IsNewRow == true;
                 grid.Rows.Clear();
                 var DW = new StorageDataWorker();
                 for (int r = 0; r < table.RowCount; r++)
@@ -114,6 +116,9 @@ namespace Lannonia
                     table.FindThisRow(DW, r);
                     grid.Rows.Add(editors.Select(editor => (object)Shown(editor, DW.activeRow.getString(editor.DatabaseFieldName))).ToArray());
                 }
+                // The current cell stays where the user was, so the next value typed lands in that row.
+                if (row >= 0 && grid.Rows.Count > 0)
+                    grid.CurrentCell = grid.Rows[onNewRow ? grid.Rows.Count - 1 : Math.Min(row, grid.Rows.Count - 1)].Cells[column];
             }
             base.Refresh();
         }

@@ -192,6 +192,8 @@ namespace Lannonia
             // Docked to fill only after the sections are set up.
             panelScroller.Dock = DockStyle.Fill;
             ShowLogo.Image = Logo.Standard;
+            // The colour buttons show the stored colours, so a pick changes only its own.
+            setColor();
 
             visLogo.Checked = GlobalVars.Vars.ShowLogoOnBon;
 
