@@ -33,6 +33,24 @@ static class Helpers
         return path;
     }
 
+    /// Answers a dialog the program shows modally (a file or colour dialog) from a timer: once a
+    /// window with this title is up, answer fills it in and presses its button.
+    public static System.Windows.Forms.Timer AnswerDialog(string title, Action<Form> answer)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title && f.Visible);
+            if (dialog == null) return;
+            timer.Stop();
+            answer(dialog);
+        };
+        timer.Start();
+        return timer;
+    }
+
+    public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
     /// Runs a built program with mono as the README starts it; returns its output, killing it after the timeout.
     public static (int exit, string output) Run(string exe, string args, string workDir, int timeoutMs = 60000, string path = null)
     {

@@ -200,21 +200,14 @@ public class LannoniaBackupTests
             modSQL.SQL_Create(null);
         }
         // The file dialog is answered with the backup file, then the path question with OK.
-        var timer = new System.Windows.Forms.Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        using (Helpers.AnswerDialog("Vælg en SQL fil", dialog =>
         {
-            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Vælg en SQL fil" && f.Visible);
-            if (dialog == null) return;
-            All(dialog).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            All(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
-        };
-        timer.Start();
+            Helpers.All(dialog).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            Helpers.All(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+        }))
         using (new Answers())
             modSQL.SQL_Read(null);
-        timer.Dispose();
         Assert.Equal("Hansen & Co's", new tabelKontakter().load(DW.activeRow.getInt("kontaktID"), "Kontaktnavn"));
         Assert.Equal("Lannonia", new tabelKontakter().load(1, "Kontaktnavn"));
     }
-
-    public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 }

@@ -113,18 +113,12 @@ public class LannoniaOptionsTests : IDisposable
             GlobalVars.Vars.ButtonfontColor, GlobalVars.Vars.ButtonEdgeColor, GlobalVars.Vars.Highlight, GlobalVars.Vars.Widgets }.Select(c => ColorTranslator.FromHtml(c).ToArgb().ToString()).ToArray();
         var before = Others();
         // The colour dialog is answered with a dark blue, then OK.
-        var timer = new System.Windows.Forms.Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        using (Helpers.AnswerDialog("Color", dialog =>
         {
-            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Color" && f.Visible);
-            if (dialog == null) return;
-            timer.Stop();
             ((ColorDialog)typeof(formOptions).GetField("colorDialog1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(options)).Color = Color.FromArgb(0, 0, 160);
-            LannoniaBackupTests.All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
-        };
-        timer.Start();
-        Call(options, "button7_Click", Find<Button>(options, "button7"), EventArgs.Empty);
-        timer.Dispose();
+            Helpers.All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+        }))
+            Call(options, "button7_Click", Find<Button>(options, "button7"), EventArgs.Empty);
         Assert.Equal("#0000A0", GlobalVars.Vars.mainColor);
         Assert.Equal(before, Others());
         options.Close();
