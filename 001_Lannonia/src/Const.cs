@@ -44,15 +44,13 @@ namespace Lannonia
     public class BitHandler
     {
         private int bits;
-        private bool isSet;
         private readonly string[] names;
 
         public BitHandler(int bits, string[] names, string defaultMask)
         {
             this.names = names;
             this.bits = bits;
-            isSet = bits != 0;
-            if (!isSet)
+            if (bits == 0)
                 for (int i = 0; i < defaultMask.Length && i < names.Length; i++)
                     if (defaultMask[i] == '1')
                         this.bits |= 1 << i;
@@ -75,7 +73,6 @@ namespace Lannonia
             if (i < 0)
                 return;
             bits = value ? bits | (1 << i) : bits & ~(1 << i);
-            isSet = true;
         }
     }
 
