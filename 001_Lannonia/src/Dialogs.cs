@@ -66,8 +66,7 @@ namespace Lannonia
                 label = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
                 window.Controls.Add(label);
                 modUtils.setFormColor(window);
-                Form main = globalVarsInternal.viramaform;
-                window.Location = new Point(main.Left + (main.Width - window.Width) / 2, main.Top + (main.Height - window.Height) / 2);
+                modUtils.centerDialog(window);
                 window.Show();
             }
             UpdateMessage(text);
@@ -102,8 +101,7 @@ namespace Lannonia
             modUtils.setFormColor(this);
             if (error)
                 BackColor = Color.LightCoral;
-            Form main = globalVarsInternal.viramaform;
-            Location = new Point(main.Left + (main.Width - Width) / 2, main.Top + (main.Height - Height) / 2);
+            modUtils.centerDialog(this);
             var timer = new System.Windows.Forms.Timer { Interval = Math.Max(1, GlobalVars.Vars.snapMessageTick) };
             timer.Tick += (s, e) => { timer.Dispose(); Close(); };
             timer.Start();
