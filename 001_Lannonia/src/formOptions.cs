@@ -67,20 +67,6 @@ namespace Lannonia
             FWidgets.BackColor = ColorTranslator.FromHtml(GlobalVars.Vars.Widgets);
         }
 
-        /// <summary>The e-conomic and Dinero settings as the screen shows them.</summary>
-        private void AccountingFromScreen()
-        {
-            tabelData.eAccessToken = eToken.Text;
-            tabelData.eYear = eYear.Text;
-            tabelData.eJournal = eJournalNr.Text;
-            tabelData.eDepartment = eDepartment.Text;
-
-            tabelData.dClientID = dClientID.Text;
-            tabelData.dSecret = dClientSecret.Text;
-            tabelData.dFirmaID = dFirmaID.Text;
-            tabelData.dAPI = dAPI.Text;
-        }
-
         /// <summary>Gem: every value the screen loaded goes back where it came from, then the screen closes.</summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -126,7 +112,14 @@ namespace Lannonia
             tabelData.Mail = Mail.Text;
             tabelData.CVR = CVR.Text;
             tabelData.RegKonto = RegKonto.Text;
-            AccountingFromScreen();
+            tabelData.eAccessToken = eToken.Text;
+            tabelData.eYear = eYear.Text;
+            tabelData.eJournal = eJournalNr.Text;
+            tabelData.eDepartment = eDepartment.Text;
+            tabelData.dClientID = dClientID.Text;
+            tabelData.dSecret = dClientSecret.Text;
+            tabelData.dFirmaID = dFirmaID.Text;
+            tabelData.dAPI = dAPI.Text;
             tabelData.deAuto = edAuto.Checked ? 1 : 0;
             tabelData.showID = showID.Text;
             tabelData.TilgodeOverKr = modUtils.stringToDecimal(TilgodeOver.Text);
@@ -565,7 +558,15 @@ namespace Lannonia
             String _dFirmaID = tabelData.dFirmaID;
             String _dAPI = tabelData.dAPI;
 
-            AccountingFromScreen();
+            tabelData.eAccessToken = eToken.Text;
+            tabelData.eYear = eYear.Text;
+            tabelData.eJournal = eJournalNr.Text;
+            tabelData.eDepartment = eDepartment.Text;
+
+            tabelData.dClientID = dClientID.Text;
+            tabelData.dSecret = dClientSecret.Text;
+            tabelData.dFirmaID = dFirmaID.Text;
+            tabelData.dAPI = dAPI.Text;
 
             DateTime date = modUtils.stringToDate(TestDato.Text, true, false, true);
 
