@@ -21,7 +21,7 @@ namespace Lannonia
         public bool ownNavigation { get; set; }
         public object Value { get; set; }
 
-        private string type { get { return (Tag ?? "").ToString(); } }
+        internal string type { get { return (Tag ?? "").ToString(); } }
 
         public string PlaceholderText
         {

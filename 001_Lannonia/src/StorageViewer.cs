@@ -81,9 +81,9 @@ namespace Lannonia
                 var editor = editors[c];
                 editor.Text = grid.Rows[index].Cells[c].Value?.ToString() ?? "";
                 editor.Validate(new System.ComponentModel.CancelEventArgs());
-                if ((editor.Tag ?? "").ToString() == "listType")
+                if (editor.type == "listType")
                     DW.activeRow.setString(editor.DatabaseFieldName, editor.ListValue.ToString("0"));
-                else if ((editor.Tag ?? "").ToString() == "intType")
+                else if (editor.type == "intType")
                     DW.activeRow.setInt(editor.DatabaseFieldName, modUtils.stringToInt(editor.Text));
                 else
                     DW.activeRow.setString(editor.DatabaseFieldName, editor.Text);
@@ -125,7 +125,7 @@ namespace Lannonia
 
         private static string Shown(TextBoxField editor, string value)
         {
-            if ((editor.Tag ?? "").ToString() != "listType")
+            if (editor.type != "listType")
                 return value;
             editor.ListValue = modUtils.stringToInt(value);
             return editor.Text;
