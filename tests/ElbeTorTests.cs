@@ -24,10 +24,24 @@ public class ElbeTorTests
     }
 
     [Fact]
+    public void ElbeTorWithAnUnreadablePdfLeavesNoExtractAndCloses()
+    {
+        var file = Path.Combine(Helpers.TempDir(), "x.pdf");
+        File.WriteAllText(file, "ikke en pdf");
+        var extract = Path.Combine(Helpers.Bin, "extract.txt");
+        File.WriteAllText(extract, "gammel");
+        Assert.Equal(0, Helpers.Run(Path.Combine(Helpers.Bin, "ElbeTor.exe"), $"\"{file}\"", Helpers.TempDir(), 20000).exit);
+        Assert.False(File.Exists(extract));
+    }
+
+    [Fact]
     public void DraraLixWithPdfArgumentWritesAllLinesOfAllPages()
     {
         var lines = Extract("DraraLix.exe", Invoice(Helpers.TempDir()));
         Assert.Equal("Lannonia Faktura|Varenr 1234 Antal 2|Total 99,50|Side to Bred", lines);
+        // A word on a later page at the height of an earlier page's line starts a line of its own.
+        lines = Extract("DraraLix.exe", Helpers.MakePdf(Path.Combine(Helpers.TempDir(), "p.pdf"), (false, new[] { (50.0, 700.0, "Side en") }), (false, new[] { (50.0, 700.0, "Side to") })));
+        Assert.Equal("Side en|Side to", lines);
     }
 
     [Fact]
@@ -46,15 +60,18 @@ public class ElbeTorTests
         // One line has no gap between lines: the default guess stays.
         Assert.False(portrait.Broad);
         Assert.Equal(10m, portrait.FontGuess);
+        // A second document read by the same analyser leaves only its own words.
+        text.Analyser(Invoice(Helpers.TempDir()));
+        Assert.Equal(11, text.Words.Count);
     }
 
     [Fact]
-    public void AnalyserOfAFileThatIsNoPdfGivesNoPage()
+    public void AnalyserOfAFileThatIsNoPdfThrowsAndGivesNoPage()
     {
         var file = Path.Combine(Helpers.TempDir(), "x.pdf");
         File.WriteAllText(file, "ikke en pdf");
         var text = new PDFText();
-        text.Analyser(file);
+        Assert.ThrowsAny<Exception>(() => text.Analyser(file));
         Assert.Empty(text.Strings);
         Assert.Empty(text.Words);
     }
@@ -70,6 +87,10 @@ public class ElbeTorTests
         form.Show();
         new LayoutWords().Render(text.Words, page, 1, text.FontGuess);
         var labels = page.Controls.Cast<Label>().ToList();
+        new LayoutWords().Render(text.Words, page, 1, text.FontGuess);
+        // The labels of the render before are disposed.
+        Assert.True(labels.All(l => l.IsDisposed));
+        labels = page.Controls.Cast<Label>().ToList();
         Assert.Equal(new[] { "Lannonia", "Faktura", "Varenr", "1234", "Antal", "2", "Total", "99,50" }, labels.Select(l => l.Text));
         var lannonia = labels[0];
         Assert.InRange(lannonia.Left - page.ClientSize.Width * Consts.PointToMM(50) / 210m, -0.5m, 2m);

@@ -13,6 +13,7 @@ namespace DraraLix
 
         private class Words
         {
+            public int page;
             public double min;
             public double max;
 
@@ -38,13 +39,13 @@ namespace DraraLix
             Analyser();
         }
 
-        private void addWord(string word, double x, double y)
+        private void addWord(string word, double x, double y, int page)
         {
             foreach (var w in List)
             {
-                // A word joins the first line whose band holds its y; the band stays 6 units
-                // either side of the y of its first word.
-                if (w.min <= y && w.max > y)
+                // A word joins the first line of its page whose band holds its y; the band stays 6
+                // units either side of the y of its first word.
+                if (w.page == page && w.min <= y && w.max > y)
                 {
                     // The x position is scaled and zero-padded to 12 digits so that sorting these
                     // strings orders words left to right; x = 12.5 gives "000001250000 word".
@@ -53,6 +54,7 @@ namespace DraraLix
                 }
             }
             var ny = new Words();
+            ny.page = page;
             // A word at y = 100 opens the band from 94 up to, but not including, 106.
             ny.min = y - 6.0;
             ny.max = y + 6.0;
@@ -87,9 +89,9 @@ namespace DraraLix
 
             try
             {
-                if (File.Exists("extract.txt"))
+                if (File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt")))
                 {
-                    File.Delete("extract.txt");
+                    File.Delete(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt"));
                 }
 
                 using (var document = PdfiumViewer.PdfDocument.Load(path))
@@ -129,7 +131,7 @@ namespace DraraLix
                                     var cy = bounds.Average(r => r.Bounds.Y);
                                     var cx = bounds.Min(r => r.Bounds.X);
 
-                                    addWord(word, cx, cy);
+                                    addWord(word, cx, cy, pageIndex);
                                 }
                             }
                         }

@@ -55,7 +55,7 @@ namespace ElbeTor
                 LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
                 panel4.Visible = true;
             }
-            catch { }
+            catch { MessageBox.Show("Kunne ikke behandle pdf"); }
         }
         private void button1_Click(object? sender, System.EventArgs e)
         {
@@ -128,13 +128,14 @@ namespace ElbeTor
                 {
                     if (File.Exists(pdfpath))
                     {
-                        if (File.Exists("extract.txt"))
+                        if (File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt")))
                         {
-                            File.Delete("extract.txt");
+                            File.Delete(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt"));
                         }
 
                         PDFPage = new PDFText();
-                        PDFPage.Analyser(pdfpath);
+                        // A PDF that cannot be read leaves no extract.txt, and the program closes.
+                        try { PDFPage.Analyser(pdfpath); } catch { Close(); return; }
                         StringBuilder sb = new StringBuilder();
                         foreach (var item in PDFPage.Strings)
                         {

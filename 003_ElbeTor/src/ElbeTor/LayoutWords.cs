@@ -13,9 +13,14 @@ namespace ElbeTor
         {
             #region update screen coordinates for the new size
 
-            // Clearing first drops the labels from the previous render so a page change or resize
-            // does not stack them.
-            Page.Controls.Clear();
+            // Disposing first drops the labels from the previous render, with their handles and
+            // fonts, so a page change or resize does not stack them.
+            while (Page.Controls.Count > 0)
+            {
+                Control old = Page.Controls[0];
+                old.Dispose();
+                old.Font.Dispose();
+            }
             foreach (Consts.Word w in Words)
             {
                 if (PageNum == w.Page)
@@ -71,13 +76,17 @@ namespace ElbeTor
 
                     L.MouseEnter += (s, e) => {
                         // A new font is made on each hover, derived from the current one, so only
-                        // the style changes and the size stays the same.
-                        L.Font=new Font(L.Font, FontStyle.Bold);
+                        // the style changes and the size stays the same; the old one is disposed.
+                        Font old = L.Font;
+                        L.Font=new Font(old, FontStyle.Bold);
+                        old.Dispose();
 
                     };
                     L.MouseLeave += (s, e) =>
                     {
-                        L.Font = new Font(L.Font, FontStyle.Regular);
+                        Font old = L.Font;
+                        L.Font = new Font(old, FontStyle.Regular);
+                        old.Dispose();
 
                     };
 

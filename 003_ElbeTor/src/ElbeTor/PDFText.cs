@@ -175,6 +175,7 @@ namespace ElbeTor
 
             Strings = new();
             List = new List<Part>();
+            Words = new List<Consts.Word>();
             
             try
             {
@@ -277,7 +278,8 @@ namespace ElbeTor
             }
             catch (Exception)
             {
-
+                // The caller is told that the file could not be read.
+                throw;
             }
         }
 
