@@ -5,7 +5,8 @@ public class LannoniaDataTests
     [Fact]
     public void NewDatabaseHoldsTablesStandardRowsAndTheLogin()
     {
-        Db.Create();
+        // The section is typed in lower case with a space; the login gets it as the data has it.
+        Db.Create(section: "ab c");
         Assert.False(tabelLogin.load("anna", "forkert"));
         Assert.True(tabelLogin.load("anna", "hemmelig"));
         Assert.Equal("ABC", tabelLogin.sectionMain);
@@ -43,6 +44,60 @@ public class LannoniaDataTests
     }
 
     [Fact]
+    public void ATillsOwnSettingLeavesTheSharedRowToTheOtherTills()
+    {
+        Db.Create();
+        int own = tabelLogin.loginID;
+        tabelData.Load();
+        string shared = tabelData.Payment;
+        tabelData.Payment = "Kontant@10";
+        tabelData.save();
+        tabelLogin.loginID = own + 1;
+        tabelData.Load();
+        Assert.Equal(shared, tabelData.Payment);
+        tabelLogin.loginID = own;
+        tabelData.Load();
+        Assert.Equal("Kontant@10", tabelData.Payment);
+    }
+
+    [Fact]
+    public void ASellersNameLookupLeavesTheLoggedInSellerToSave()
+    {
+        Db.Create();
+        var DT = new StorageTable("tabelBruger", "brugerID");
+        var DW = new StorageDataWorker();
+        DW.activeRow.setString("Bruger", "2");
+        DW.activeRow.setString("Navn", "Bo");
+        DT.Commit(DW);
+        Assert.True(tabelBruger.User.Find("1", false));
+        Assert.Equal("Bo", tabelBruger.User.BrugerNavn(DW.activeRow.getInt("brugerID")));
+        tabelBruger.User.LockUser();
+        Assert.True(DT.Select(SQLType.standard, "brugerID", ""));
+        Assert.Equal(2, DT.RowCount);
+        Assert.True(tabelBruger.User.Find("1", false));
+        Assert.True(tabelBruger.User.Bit.getBit("InUse"));
+    }
+
+    [Fact]
+    public void LocksHeldElsewhereOrMissingNeitherLetTwoInNorHang()
+    {
+        Db.Create();
+        var DT = new StorageTable("tabelData", "dataID");
+        DT.SQLDirectClear();
+        DT.SQLDirectAdd("INSERT INTO tabelData (section, Selection, Name, Data) VALUES ('ABC', 0, 'LOCKSCAN', '99');");
+        DT.SQLDirectAdd("DELETE FROM tabelNumbers;");
+        Assert.True(DT.SQLDirectExecute());
+        // Another login holds the scan lock: no second lock row is made for this one.
+        tabelOptael.Add("Kladde", "1234", 1, "");
+        Assert.True(DT.Select(SQLType.standard, "Data", "Name='LOCKSCAN'"));
+        Assert.Equal(1, DT.RowCount);
+        // With no number row, the forced try fails too and the number is 0 instead of a hang.
+        var number = Task.Run(() => tabelNumbers.getBilag());
+        Assert.True(number.Wait(60000));
+        Assert.Equal(0, number.Result);
+    }
+
+    [Fact]
     public void NumbersCountUpAndAreSet()
     {
         Db.Create();
@@ -56,6 +111,10 @@ public class LannoniaDataTests
     public void KassesalgAddStoresASale()
     {
         Db.Create();
+        // In a culture whose time separator is a dot, the time is still written with colons.
+        var culture = (System.Globalization.CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
+        culture.DateTimeFormat.TimeSeparator = ".";
+        Thread.CurrentThread.CurrentCulture = culture;
         tabelKassesalg.Add(tabelLogin.loginID, 1, 0, new DateTime(2026, 3, 14, 10, 30, 0), 1042, 99.5m, 100m, "Q1042", true, 1);
         var DT = new StorageTable("tabelKassesalg", "kassesalgID");
         var DW = new StorageDataWorker();
@@ -146,6 +205,13 @@ public class LannoniaDataTests
         F.RowPointer = DT.RowCount;
         Assert.True(DT.findPreviousRow(F));
         Assert.Equal(1, F.activeRow.getInt("Antal"));
+        // Going back, a row with an empty name is tested against the filter too.
+        var E = new StorageDataWorker(DT.GlobalCache);
+        E.activeRow.setInt("Antal", 9);
+        DT.Commit(E);
+        F.RowPointer = DT.RowCount;
+        Assert.True(DT.findPreviousRow(F));
+        Assert.Equal(1, F.activeRow.getInt("Antal"));
         // A number filter compares by value, and two fields match "^a^b".
         var N = new StorageDataWorker();
         var number = new StorageFilter("02");
@@ -160,6 +226,18 @@ public class LannoniaDataTests
         T.filter.Add(two);
         Assert.True(DT.findNextRow(T));
         Assert.Equal("b", T.activeRow.getString("Navn"));
+    }
+
+    [Fact]
+    public void TextIsReadForMobileNumbersAndVoucherCodes()
+    {
+        Assert.Equal("12345678", modUtils.FindMobilNummerIBesked("Ring på +45 12 34 56 78 i dag"));
+        BevisTyper type = BevisTyper.Gavekort;
+        int number = 0;
+        decimal value = 0;
+        string BC = "";
+        // A length digit that reaches past the end of the code is no voucher.
+        Assert.False(modUtils.testForBevis("AB1V91234", ref type, ref number, ref value, ref BC));
     }
 
     [Fact]
@@ -209,5 +287,39 @@ public class LannoniaBackupTests
             modSQL.SQL_Read(null);
         Assert.Equal("Hansen & Co's", new tabelKontakter().load(DW.activeRow.getInt("kontaktID"), "Kontaktnavn"));
         Assert.Equal("Lannonia", new tabelKontakter().load(1, "Kontaktnavn"));
+    }
+
+    [Fact]
+    public void DecimalAndFloatColumnsAreReadAndBackedUpWithTheirNulls()
+    {
+        Db.Create();
+        var DT = new StorageTable("tabelKontakter", "kontaktID");
+        DT.SQLDirectClear();
+        DT.SQLDirectAdd("ALTER TABLE tabelKontakter ADD Saldo decimal(10,2) NULL;");
+        DT.SQLDirectAdd("ALTER TABLE tabelKontakter ADD Bonus float NULL;");
+        DT.SQLDirectAdd("UPDATE tabelKontakter SET Saldo=7.25, Bonus=12.5;");
+        Assert.True(DT.SQLDirectExecute(), modStorageDriver.ErrorMSG);
+        var DW = new StorageDataWorker();
+        DW.activeRow.setString("Kontaktnavn", "Uden bonus");
+        DT.Commit(DW);
+        Assert.True(DT.Select(SQLType.standard, "Kontaktnavn, Saldo, Navn", "", "kontaktID"));
+        var R = new StorageDataWorker();
+        Assert.True(DT.findNextRow(R));
+        Assert.Equal(7.25m, R.activeRow.getDecimal("Saldo"));
+        Assert.Equal("Lannonia Aps", R.activeRow.getString("Navn"));
+        // The backup's statements put both rows back, the float value and the NULLs with them.
+        string file = Path.Combine(Helpers.TempDir(), "backup.sql");
+        using (new Answers())
+            Assert.True(new modStorageDriverMSSQL().Backup("tabelKontakter", file));
+        DT.SQLDirectClear();
+        DT.SQLDirectAdd("DELETE FROM tabelKontakter;");
+        foreach (string line in File.ReadAllLines(file, System.Text.Encoding.GetEncoding(28591)))
+            DT.SQLDirectAdd(line.Substring(1));
+        Assert.True(DT.SQLDirectExecute());
+        Assert.True(DT.Select(SQLType.standard, "Kontaktnavn, Bonus", "", "kontaktID"));
+        Assert.True(DT.findNextRow(R = new StorageDataWorker()));
+        Assert.Equal(12.5m, R.activeRow.getDecimal("Bonus"));
+        Assert.True(DT.findNextRow(R));
+        Assert.Equal("Uden bonus", R.activeRow.getString("Kontaktnavn"));
     }
 }

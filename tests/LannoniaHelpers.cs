@@ -38,14 +38,14 @@ sealed class Answers : IDisposable
 static class Db
 {
     /// Points the program at a new folder and lets modSQL make its database, tables and standard rows.
-    public static string Create(string user = "anna", string pwd = "hemmelig")
+    public static string Create(string user = "anna", string pwd = "hemmelig", string section = "ABC")
     {
         var dir = Point();
         using (new Answers())
         {
             modSQL.SQL_Database(null);
             modSQL.SQL_Create(null);
-            modSQL.SQL_Insert(null, "ABC", user, pwd);
+            modSQL.SQL_Insert(null, section, user, pwd);
         }
         Assert.True(tabelLogin.load(user, pwd));
         return dir;

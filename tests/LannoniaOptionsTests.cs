@@ -57,6 +57,20 @@ public class LannoniaOptionsTests : IDisposable
     }
 
     [Fact]
+    public void WithNoDepartmentsStoredTheScreenOpensWithAnEmptyGrid()
+    {
+        var (main, options, answers) = Open();
+        options.Close();
+        tabelData._AfdelingsData = "";
+        var again = new formOptions();
+        again.Show();
+        Application.DoEvents();
+        Assert.Empty(Find<StorageViewer>(again, "Afdelinger").Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow));
+        again.Close();
+        main.Close();
+    }
+
+    [Fact]
     public void LogoByDropAndBackToStandard()
     {
         var (main, options, answers) = Open();
@@ -90,6 +104,9 @@ public class LannoniaOptionsTests : IDisposable
         Call(options, "ms_Validating", null, new System.ComponentModel.CancelEventArgs());
         Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is formSnapMessage);
         Assert.Equal(before, GlobalVars.Vars.snapMessageTick);
+        Find<TextBoxField>(options, "ms").Text = "x";
+        Call(options, "ms_Validating", null, new System.ComponentModel.CancelEventArgs());
+        Find<TextBoxField>(options, "ms").Text = "900";
         Find<Button>(options, "button1").PerformClick();
         Assert.Equal("#9E859E", GlobalVars.Vars.mainColor);
         Assert.Equal(900, GlobalVars.Vars.snapMessageTick);

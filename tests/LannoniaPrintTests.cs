@@ -55,6 +55,32 @@ public class LannoniaPrintTests
     }
 
     [Fact]
+    public void ACompressedReceiptKeepsItsNumberedTextCommands()
+    {
+        var lp = new LannoniaPrinter();
+        lp.TextOutMaxLines("Gave til Bo", "2");
+        Printer.CodeCreate = CreateOfCode.PDF;
+        var p = new Printer(CodeCompress.DeCompress(CodeCompress.Compress(lp.Cmd), ""));
+        Assert.Single(p.pages[0]);
+    }
+
+    [Fact]
+    public void TallyListPrintsALineWithoutDescription()
+    {
+        Db.Create();
+        var DT = new StorageTable("", "id");
+        var DW = new StorageDataWorker(DT.GlobalCache);
+        DW.activeRow.setString("Beskrivelse", "");
+        DW.activeRow.setInt("Antal", 2);
+        DW.activeRow.setDecimal("Salgspris", 10m);
+        DW.activeRow.setDecimal("Rabat", 0m);
+        DT.Commit(DW);
+        Printer.CodeCreate = CreateOfCode.PDF;
+        Rapporter.reportPOSliste(DT, new StorageDataWorker(), true);
+        Assert.Single(Printer.pdfs);
+    }
+
+    [Fact]
     public void LayoutAlignsBreaksLinesAndStartsNewPages()
     {
         var p = Layout(lp =>

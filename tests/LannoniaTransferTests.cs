@@ -99,9 +99,13 @@ public class LannoniaTransferTests : IDisposable
         tabelData.eAccessToken = "aftale";
         tabelData.eJournal = "1";
         tabelData.eYear = "2026";
-        Run(() => Economics.Transfer(Day, tabelLogin.loginID, "Kasse"));
+        using var answers = new Answers();
+        // A quote in the added text stays text in the voucher.
+        Run(() => Economics.Transfer(Day, tabelLogin.loginID, "Kasse \"1\""));
         Assert.Single(Files("economics/vouchers"));
         Assert.Contains("\"accountNumber\": 1000", File.ReadAllText(Files("economics/vouchers")[0]));
+        var entry = System.Text.Json.JsonDocument.Parse(File.ReadAllText(Files("economics/vouchers")[0])).RootElement.GetProperty("entries").GetProperty("financeVouchers")[0];
+        Assert.Equal("Salg Kasse \"1\"", entry.GetProperty("text").GetString());
         Assert.Equal(2, Files("economics/attachments").Length);
         Assert.True(File.Exists(Path.Combine(work, "economics.txt")));
     }

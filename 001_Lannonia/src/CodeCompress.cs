@@ -103,7 +103,7 @@ namespace Lannonia
                 if (rcmd == "U") { rcmd = "TEXTFIXED="; }
                 if (rcmd == "Q") { rcmd = "TEXT="; }
 
-	            if (rcmd == "O") { rcmd = "TEXT"; while(value[0] != ':') { rcmd += value[0]; value = value.Substring(1); } value = value.Substring(1); } 
+	            if (rcmd == "O") { rcmd = "TEXT"; while(value[0] != ':') { rcmd += value[0]; value = value.Substring(1); } value = value.Substring(1); rcmd += "="; } 
 
                 if (rcmd == "3") { rcmd = "EAN13="; }
                 if (rcmd == "8") { rcmd = "CODE128="; }

@@ -13,12 +13,12 @@ namespace Lannonia
             this.DrawItem += (s, e) =>
             {
                 e.DrawBackground();
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(BackColor), e.Bounds);
+                using (var back = new System.Drawing.SolidBrush(BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
 
                 if (e.Index >= 0)
                 {
                     string n = (Items[e.Index] ?? "").ToString() ?? "";
-                    e.Graphics.DrawString(n, Font, new System.Drawing.SolidBrush(ForeColor), e.Bounds);
+                    using (var fore = new System.Drawing.SolidBrush(ForeColor)) e.Graphics.DrawString(n, Font, fore, e.Bounds);
                 }
 
                 e.DrawFocusRectangle();

@@ -88,9 +88,9 @@ namespace Lannonia
         {
             string EConomics_ECTmp = EConomics_Record_Ledger;
             EConomics_ECTmp = EConomics_ECTmp.Replace("#ACCOUNT#", konto);
-            // Text, account and VAT are put into the JSON template as they are, with no escaping;
-            // a quote or backslash in the description makes the body invalid JSON.
-            EConomics_ECTmp = EConomics_ECTmp.Replace("#TEXT#", tekst);
+            // Account and VAT are put into the JSON template as they are; the text is escaped as a
+            // JSON string, so a quote or backslash in the description stays text.
+            EConomics_ECTmp = EConomics_ECTmp.Replace("#TEXT#", System.Text.Json.JsonEncodedText.Encode(tekst, System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping).ToString());
             EConomics_ECTmp = EConomics_ECTmp.Replace("#VAT#", vat);
             // The amount always has two decimals, and a comma decimal separator from the current
             // culture is changed to a point, e.g. 1234.5 gives "1234.50". A culture with a comma
@@ -177,7 +177,7 @@ namespace Lannonia
             modjsonHandler JSN = new modjsonHandler();
             var svar = await JSN.PostJsonAsync(4, url, Economics.AgreementGrantToken, "", Filename, PDF, DirectPDFFile);
             EConomics_ECData = EConomics_ECData + svar;
-            File.WriteAllText("economics_fil.txt", svar);
+            File.WriteAllText("economics_fil.txt", EConomics_ECData);
             return svar;
         }
 

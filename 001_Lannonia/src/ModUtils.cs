@@ -48,7 +48,7 @@ internal class modUtils
         var an = p.Split("^", StringSplitOptions.None);
         foreach (var s in an)
         {
-            var an2 = s.Split("=", StringSplitOptions.None);
+            var an2 = s.Split(new[] { '=' }, 2);
             if (an2.Length == 2)
                 foreach (Control control in C.Controls)
                 {
@@ -505,7 +505,7 @@ internal class modUtils
             return true;
         }
 
-        if (!int.TryParse(code.Substring(4, 1), out var number1)) return false;
+        if (!int.TryParse(code.Substring(4, 1), out var number1) || 5 + number1 > code.Length) return false;
         var input1 = code.Substring(5, number1);
         if (!int.TryParse(input1, out var _)) return false;
         var S = code.Substring(5 + number1);
@@ -578,7 +578,8 @@ internal class modUtils
             {
                 var c = input[0];
                 input = input.Substring(1);
-                if (char.IsDigit(c))
+                // A plus starts a number, so a "+45" prefix can be taken off below.
+                if (char.IsDigit(c) || c == '+' && CurrentNumber == "")
                 {
                     CurrentNumber += c;
                     continue;
@@ -634,11 +635,11 @@ internal class modUtils
             foreach (Control control in C.Controls)
             {
                 if ((!isTextBoxField(control, true) && !isCheckBoxField(control, true) && !(control is Button) &&
-                     !(control is ComboBoxWindow)) ||
+                     !(control is ComboBox)) ||
                     !(Name == control.Name)) continue;
                 control.TabIndex = tab++;
-                if (index == 0 && (isTextBoxField(control, true) || isCheckBoxField(control, true)) ||
-                    control is ComboBoxWindow)
+                if (index == 0 && (isTextBoxField(control, true) || isCheckBoxField(control, true) ||
+                    control is ComboBoxWindow))
                 {
                     control.Focus();
                     index = 1;

@@ -274,9 +274,8 @@ namespace Lannonia
             {
                 var tekst = vp.BreakToPipe(DW.activeRow.getString("Beskrivelse"));
                 // A trailing pipe is appended so that the last text segment is also printed by the
-                // loop below. An empty description makes Substring throw, because Length - 1 is
-                // -1.
-                if (tekst.Substring(tekst.Length - 1) != @"|")
+                // loop below; an empty description gets the pipe alone and prints no line.
+                if (!tekst.EndsWith(@"|"))
                 {
                     tekst = tekst + "|";
                 }
@@ -375,12 +374,13 @@ namespace Lannonia
             // return at least 4 characters, otherwise Substring throws.
             Pris = Pris.Substring(0, Pris.Length - 4);
             //DDMMYYHHmmss
-            Pris = Pris + DateTime.Now.ToString("dd");
-            Pris = Pris + DateTime.Now.ToString("MM");
-            Pris = Pris + DateTime.Now.ToString("yy");
-            Pris = Pris + DateTime.Now.ToString("HH");
-            Pris = Pris + DateTime.Now.ToString("mm");
-            Pris = Pris + DateTime.Now.ToString("ss");
+            DateTime nu = DateTime.Now;
+            Pris = Pris + nu.ToString("dd");
+            Pris = Pris + nu.ToString("MM");
+            Pris = Pris + nu.ToString("yy");
+            Pris = Pris + nu.ToString("HH");
+            Pris = Pris + nu.ToString("mm");
+            Pris = Pris + nu.ToString("ss");
             //BrugerID
             Pris = Pris + tabelBruger.User.brugerID.ToString("0000");
 

@@ -120,9 +120,9 @@ namespace Lannonia
         }
         public bool findPreviousRow(StorageDataWorker DW)
         {
-            // The search starts just before RowPointer; with RowPointer at -1 the loop does not
-            // run and the method returns false.
-            for (int i = DW.RowPointer - 1; i >= 0; i += -1)
+            // The search starts just before RowPointer, or at the last row when rows were removed
+            // since; with RowPointer at -1 the loop does not run and the method returns false.
+            for (int i = Math.Min(DW.RowPointer, rows.Count) - 1; i >= 0; i += -1)
             {
                 var R = rows[i];
                 bool match = true;
@@ -136,10 +136,7 @@ namespace Lannonia
                     else
                         foreach (string fieldname in filter.FieldName)
                             Flds = Flds + "^" + R.getString(fieldname);
-                    // Going backwards, a row whose filter fields join to an empty string passes
-                    // that filter, while findNextRow tests empty values against the filter; the
-                    // two directions can therefore stop on different rows.
-                    if (Flds != "" && !filter.isMatch(Flds))
+                    if (!filter.isMatch(Flds))
                     {
                         match = false; break;
                     }

@@ -225,11 +225,11 @@ namespace Lannonia
             return driver.Select(this, builder);
         }
 
-        /// <summary>Loads the row whose field holds value, else leaves a new row in DW.</summary>
-        public bool findRow(StorageDataWorker DW, string field, string value)
+        /// <summary>Loads the row whose field (and field2) holds value (and value2), else leaves a new row in DW.</summary>
+        public bool findRow(StorageDataWorker DW, string field, string value, string field2 = "", string value2 = "")
         {
             for (int i = 0; i < rows.Count; i++)
-                if (rows[i].getString(field) == value)
+                if (rows[i].getString(field) == value && (field2 == "" || rows[i].getString(field2) == value2))
                     return FindThisRow(DW, i);
             DW.Start(GlobalCache);
             return false;

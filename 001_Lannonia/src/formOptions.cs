@@ -15,7 +15,7 @@ namespace Lannonia
         private StorageTable Afd = new StorageTable("", "afdelingID");
         // The voucher counters as loaded, and the theme and snap time as the screen opened.
         private string Bi = "", IBi = "", Ga = "", Ti = "";
-        private string mainColor, formColor, FieldColorWindow, panelColorWindow, fontColor, ButtonColor, ButtonfontColor, ButtonEdgeColor, Highlight;
+        private string mainColor, formColor, FieldColorWindow, panelColorWindow, fontColor, ButtonColor, ButtonfontColor, ButtonEdgeColor, Highlight, Widgets;
         private Color lastColor = Color.Empty;
         private bool needSave;
         private int oldms;
@@ -32,6 +32,7 @@ namespace Lannonia
             ButtonfontColor = GlobalVars.Vars.ButtonfontColor;
             ButtonEdgeColor = GlobalVars.Vars.ButtonEdgeColor;
             Highlight = GlobalVars.Vars.Highlight;
+            Widgets = GlobalVars.Vars.Widgets;
             oldms = GlobalVars.Vars.snapMessageTick;
         }
 
@@ -277,9 +278,9 @@ namespace Lannonia
             StorageDataWorker SW = new StorageDataWorker();
             // Departments are stored flat, joined by "^", three fields per department: Afd, Navn,
             // Byttedage. For example, "1^Shop^14^2^Outlet^30" gives two rows. The loop steps by 3
-            // and reads t+1 and t+2, so the string must hold a whole multiple of three fields.
+            // and reads t+1 and t+2, so fields short of a whole department give no row.
             string[] Split = tabelData._AfdelingsData.Split("^");
-            for (int t = 0; t < Split.Length; t += 3)
+            for (int t = 0; t + 2 < Split.Length; t += 3)
             {
                 SW.Start();
                 SW.activeRow.setString("Afd", Split[t]);
@@ -487,10 +488,10 @@ namespace Lannonia
         {
             // Previews the new duration. The global tick is set to the typed value just long
             // enough to show a snap message, then put back to oldms, so the setting itself does
-            // not change here. int.Parse throws if the field is not a whole number.
-            if (oldms != int.Parse(ms.Text))
+            // not change here. A field that is not a whole number reads as 0, as Gem reads it.
+            if (oldms != modUtils.stringToInt(ms.Text))
             {
-                GlobalVars.Vars.snapMessageTick = int.Parse(ms.Text);
+                GlobalVars.Vars.snapMessageTick = modUtils.stringToInt(ms.Text);
                 new formSnapMessage("Text af ny værdi i millisekunder", false);
                 GlobalVars.Vars.snapMessageTick = oldms;
             }
@@ -506,7 +507,7 @@ namespace Lannonia
 
         /// <summary>
         /// Closing without needSave reverts the theme to the colours held in the form's fields,
-        /// then re-applies it. Only the nine colours listed here are reverted.
+        /// then re-applies it.
         /// </summary>
         private void formOptions_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -520,6 +521,7 @@ namespace Lannonia
             GlobalVars.Vars.ButtonfontColor = ButtonfontColor;
             GlobalVars.Vars.ButtonEdgeColor = ButtonEdgeColor;
             GlobalVars.Vars.Highlight = Highlight;
+            GlobalVars.Vars.Widgets = Widgets;
             setColor();
         }
 
@@ -558,42 +560,48 @@ namespace Lannonia
             String _dFirmaID = tabelData.dFirmaID;
             String _dAPI = tabelData.dAPI;
 
-            tabelData.eAccessToken = eToken.Text;
-            tabelData.eYear = eYear.Text;
-            tabelData.eJournal = eJournalNr.Text;
-            tabelData.eDepartment = eDepartment.Text;
-
-            tabelData.dClientID = dClientID.Text;
-            tabelData.dSecret = dClientSecret.Text;
-            tabelData.dFirmaID = dFirmaID.Text;
-            tabelData.dAPI = dAPI.Text;
-
-            DateTime date = modUtils.stringToDate(TestDato.Text, true, false, true);
-
-            // Dinero runs only when a client ID is filled in. e-conomic runs only when an access
-            // token is filled in. If both are set, both run, one after the other.
-            if (tabelData.dClientID != "")
+            try
             {
-                WaitMessage.UpdateMessage("Sender data til Dinero - vent venligst");
-                await Dinero.Transfer(date, loginID.ListValue, loginID.Text);
-            }
-            if (tabelData.eAccessToken != "")
-            {
-                WaitMessage.UpdateMessage("Sender data til e-conomics - vent venligst");
-                await Economics.Transfer(date, loginID.ListValue, loginID.Text);
-            }
-            // Restores the values captured above. This only happens after both awaited transfers
-            // have returned.
-            tabelData.eAccessToken = _eAccessToken;
-            tabelData.eYear = _eYear;
-            tabelData.eJournal = _eJournal;
-            tabelData.eDepartment = _eDepartment;
+                tabelData.eAccessToken = eToken.Text;
+                tabelData.eYear = eYear.Text;
+                tabelData.eJournal = eJournalNr.Text;
+                tabelData.eDepartment = eDepartment.Text;
 
-            tabelData.dClientID = _dClientID;
-            tabelData.dSecret = _dSecret;
-            tabelData.dFirmaID = _dFirmaID;
-            tabelData.dAPI = _dAPI;
-            WaitMessage.CloseMessage();
+                tabelData.dClientID = dClientID.Text;
+                tabelData.dSecret = dClientSecret.Text;
+                tabelData.dFirmaID = dFirmaID.Text;
+                tabelData.dAPI = dAPI.Text;
+
+                DateTime date = modUtils.stringToDate(TestDato.Text, true, false, true);
+
+                // Dinero runs only when a client ID is filled in. e-conomic runs only when an access
+                // token is filled in. If both are set, both run, one after the other.
+                if (tabelData.dClientID != "")
+                {
+                    WaitMessage.UpdateMessage("Sender data til Dinero - vent venligst");
+                    await Dinero.Transfer(date, loginID.ListValue, loginID.Text);
+                }
+                if (tabelData.eAccessToken != "")
+                {
+                    WaitMessage.UpdateMessage("Sender data til e-conomics - vent venligst");
+                    await Economics.Transfer(date, loginID.ListValue, loginID.Text);
+                }
+            }
+            finally
+            {
+                // Restores the values captured above once both transfers have ended, also when one
+                // throws.
+                tabelData.eAccessToken = _eAccessToken;
+                tabelData.eYear = _eYear;
+                tabelData.eJournal = _eJournal;
+                tabelData.eDepartment = _eDepartment;
+
+                tabelData.dClientID = _dClientID;
+                tabelData.dSecret = _dSecret;
+                tabelData.dFirmaID = _dFirmaID;
+                tabelData.dAPI = _dAPI;
+                WaitMessage.CloseMessage();
+            }
         }
 
         private void button31_Click(object sender, EventArgs e)
@@ -684,7 +692,7 @@ namespace Lannonia
 
         private void ShowLogo_Click(object sender, EventArgs e)
         {
-            OpenFileDialog Dialog = new OpenFileDialog();
+            using OpenFileDialog Dialog = new OpenFileDialog();
             Dialog.Title = "Vælg en JPG-fil";
             Dialog.Filter = "Billedfiler (*.jpg;*.jpeg;*.png;*.bmp)|*.jpg;*.jpeg;*.png;*.bmp";
             if (Dialog.ShowDialog() != DialogResult.OK) return;

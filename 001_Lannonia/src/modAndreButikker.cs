@@ -49,7 +49,8 @@ internal class modAndreButikker
         string Skema;
         string ButikCode;
 
-        string C = getCode();
+        // Without a found shop there is no code, and the length test below gives false.
+        string C = butiksdata.Length > 3 ? getCode() : "";
         // Index 2 is read below, so at least three characters are needed.
         if (BevisNumber.Length < 3)
         {
@@ -111,7 +112,9 @@ internal class modAndreButikker
     {
         if (ButiksData == "")
         {
-            if (!LoadButiksData())
+            // The list can be loaded while this shop's own code is missing from it; the lookup
+            // below then goes on as it does once the list is held.
+            if (!LoadButiksData() && ButiksData == "")
             {
                 return false;
             }

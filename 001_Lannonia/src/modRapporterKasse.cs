@@ -268,7 +268,7 @@ namespace Lannonia
 
                 // The counter increments after the call, so the first department sees 1 and gets
                 // no leading gap.
-                BonHoved(P, DateTime.Now, AK.Afdeling, bilag, "", afdelingeIalt++);
+                BonHoved(P, dato, AK.Afdeling, bilag, "", afdelingeIalt++);
 
                 P.SetFontA11();
 
@@ -744,10 +744,9 @@ namespace Lannonia
                         }
 
                         P.SetWidth(55);
-                        // Unlike the sales receipt, the description is printed unwrapped on its
-                        // own line before the tag and amounts.
+                        // Unlike the sales receipt, the description is printed unwrapped; as there,
+                        // the tag stands on its line, before the amounts.
                         P.TextOut(SRV.activeRow.getString("Beskrivelse"));
-                        P.NewLine();
 
                         if (bestil != "")
                         {
@@ -755,6 +754,8 @@ namespace Lannonia
                             P.SetAlignRight();
                             P.TextOut(bestil);
                         }
+
+                        P.NewLine();
 
                         P.SetX(12);
                         P.SetWidth(10);

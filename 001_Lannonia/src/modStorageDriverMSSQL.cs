@@ -216,7 +216,7 @@ namespace Lannonia
                                         {
                                             nr.SQL_CreateField(fieldname);
                                         }
-                                        else if (dbreader.GetFieldType(i) == typeof(double))
+                                        else if (dbreader.GetFieldType(i) == typeof(double) || dbreader.GetFieldType(i) == typeof(decimal))
                                         {
                                             nr.SQL_CreateField(fieldname);
                                         }
@@ -240,7 +240,7 @@ namespace Lannonia
                                         {
                                             nr.SQL_AddDataToField(i, 0, fieldTypes.intType);
                                         }
-                                        else if (dbreader.GetFieldType(i) == typeof(double))
+                                        else if (dbreader.GetFieldType(i) == typeof(double) || dbreader.GetFieldType(i) == typeof(decimal))
                                         {
                                             nr.SQL_AddDataToField(i, 0m, fieldTypes.decimalType);
                                         }
@@ -262,6 +262,10 @@ namespace Lannonia
                                         else if (dbreader.GetFieldType(i) == typeof(double))
                                         {
                                             nr.SQL_AddDataToField(i, (decimal)dbreader.GetDouble(i), fieldTypes.decimalType);
+                                        }
+                                        else if (dbreader.GetFieldType(i) == typeof(decimal))
+                                        {
+                                            nr.SQL_AddDataToField(i, dbreader.GetDecimal(i), fieldTypes.decimalType);
                                         }
                                         else if (dbreader.GetFieldType(i) == typeof(DateTime))
                                         {
@@ -749,7 +753,7 @@ namespace Lannonia
         }
         public virtual string SQLDateTime(DateTime dt)
         {
-            return "'" + dt.ToString("yyyy-MM-dd") + " " + dt.ToString("HH:mm:ss") + "'";
+            return "'" + dt.ToString("yyyy-MM-dd") + " " + dt.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
         }
         public virtual string SQLDecimal(decimal d)
         {
@@ -824,6 +828,10 @@ namespace Lannonia
                                             {
                                                 v = v + SQLDateTime(new DateTime(1969, 01, 01));
                                             }
+                                            else
+                                            {
+                                                v = v + "NULL";
+                                            }
                                         }
                                         else if (dbreader.GetFieldType(fld) == typeof(string))
                                         {
@@ -843,7 +851,7 @@ namespace Lannonia
                                         }
                                         else
                                         {
-                                            v = v + "'" + SQLText(dbreader.GetString(fld)) + "'";
+                                            v = v + "'" + SQLText(Convert.ToString(dbreader.GetValue(fld), System.Globalization.CultureInfo.InvariantCulture)) + "'";
                                         }
                                     }
                                     string insertcmd = "!INSERT INTO " + table + " (" + f + ") VALUES (" + v + ");";

@@ -35,9 +35,8 @@ namespace Lannonia
 			{
 				if (DT.Select(SQLType.standard, "Navn", $"brugerID='{brugerID}'", "", ""))
 				{
-					// Replaces the shared worker, so a later save() writes to the row read here,
-					// not to the row from Find.
-					DW = new StorageDataWorker();
+					// A worker of its own, so a later save() still writes to the row from Find.
+					StorageDataWorker DW = new StorageDataWorker();
 					if (DT.findNextRow(DW))
 					{
 						return DW.activeRow.getString("Navn");

@@ -232,8 +232,8 @@ internal class tabelData
 
     /// <summary>
     /// Resets a few fields, then reads shared rows (Selection=0) and the rows for this till
-    /// (Selection=loginID). When the same Name exists in both, the row read last wins, and the code
-    /// sets no order on the rows.
+    /// (Selection=loginID). When the same Name exists in both, the till's row wins, as the rows are
+    /// read in order of Selection.
     /// </summary>
     public static void Load()
     {
@@ -247,7 +247,7 @@ internal class tabelData
         // so it stays stable across later starts.
         LoginIdentifikation = new Random().Next(1000000, 9000000);
         DW.Start(null);
-        if (DT.Select(SQLType.standard, "*", "Selection=0 OR Selection=" + tabelLogin.loginID.ToString("0"), "", ""))
+        if (DT.Select(SQLType.standard, "*", "Selection=0 OR Selection=" + tabelLogin.loginID.ToString("0"), "Selection", ""))
         {
             while (DT.findNextRow(DW))
             {
@@ -619,6 +619,10 @@ internal class tabelData
             // Afdeling are read, because the default department takes the company name.
             PrepareAfdelinger();
         }
+        else
+        {
+            showID = BusinessCode;
+        }
     }
 
     /// <summary>
@@ -627,9 +631,9 @@ internal class tabelData
     /// </summary>
     private static void SaveData(string Field, string Value, bool local = true)
     {
-        // The lookup is by Name only, so a shared row and a till row with the same Name are not
-        // told apart here.
-        DT.findRow(DW, "Name", Field);
+        // The lookup is by Name and Selection, so a shared row and a till row with the same Name
+        // stay apart.
+        DT.findRow(DW, "Name", Field, "Selection", (local ? tabelLogin.loginID : 0).ToString("0"));
         DW.activeRow.setInt("Selection", local ? tabelLogin.loginID : 0);
         DW.activeRow.setString("Name", Field);
         DW.activeRow.setString("Data", Value);
@@ -638,7 +642,7 @@ internal class tabelData
 
     private static void SaveData(string Field, int Value, bool local = true)
     {
-        DT.findRow(DW, "Name", Field);
+        DT.findRow(DW, "Name", Field, "Selection", (local ? tabelLogin.loginID : 0).ToString("0"));
         DW.activeRow.setInt("Selection", local ? tabelLogin.loginID : 0);
         DW.activeRow.setString("Name", Field);
         DW.activeRow.setString("Data", Value.ToString("0"));
@@ -647,7 +651,7 @@ internal class tabelData
 
     private static void SaveData(string Field, decimal Value, bool local = true)
     {
-        DT.findRow(DW, "Name", Field);
+        DT.findRow(DW, "Name", Field, "Selection", (local ? tabelLogin.loginID : 0).ToString("0"));
         DW.activeRow.setInt("Selection", local ? tabelLogin.loginID : 0);
         DW.activeRow.setString("Name", Field);
         // Decimals are stored as text through modUtils.decimalToString, and Load reads them back

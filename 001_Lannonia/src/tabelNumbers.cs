@@ -63,7 +63,8 @@ namespace Lannonia
 
             section = tabelLogin.getSection("tabelNumbers");
 
-            while (!getLOCKAndField(Field,ref nummer,counter>249))
+            // The try after 250 is forced; when that fails too, the number stays 0.
+            while (counter <= 250 && !getLOCKAndField(Field,ref nummer,counter>249))
             {
                 Thread.Sleep(timeout);
                 counter++;

@@ -99,7 +99,8 @@ namespace Lannonia
                             return true;
                         }
                     }
-                    else
+                    // Only when there is no LOCKSCAN row yet is one made, held by this login.
+                    else if (activeDT.Select(SQLType.standard, "Data", "Name='LOCKSCAN'", "", "") && activeDT.RowCount == 0)
                     {
                         activeDT.SQLDirectClear();
                         activeDT.SQLDirectAdd("INSERT INTO tabelData (section, Name, Data) VALUES ('"+section+"', 'LOCKSCAN', '"+tabelLogin.loginID.ToString("0")+"');");

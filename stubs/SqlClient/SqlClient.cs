@@ -136,11 +136,13 @@ namespace Microsoft.Data.SqlClient
             return typeof(string);
         }
 
-        public string GetString(int i) => Convert.ToString(reader.GetValue(i), CultureInfo.InvariantCulture);
+        /// Like SQL Server's reader, only a text value reads as a string.
+        public string GetString(int i) => reader.GetValue(i) is string s ? s : throw new InvalidCastException("Unable to cast object of type '" + reader.GetValue(i).GetType() + "' to type 'System.String'.");
+        public object GetValue(int i) => reader.GetValue(i);
         public int GetInt32(int i) => Convert.ToInt32(reader.GetValue(i), CultureInfo.InvariantCulture);
         public double GetDouble(int i) => Convert.ToDouble(reader.GetValue(i), CultureInfo.InvariantCulture);
         public decimal GetDecimal(int i) => Convert.ToDecimal(reader.GetValue(i), CultureInfo.InvariantCulture);
-        public DateTime GetDateTime(int i) => DateTime.Parse(GetString(i), CultureInfo.InvariantCulture);
+        public DateTime GetDateTime(int i) => DateTime.Parse(Convert.ToString(reader.GetValue(i), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
         public void Dispose() => reader.Dispose();
     }
