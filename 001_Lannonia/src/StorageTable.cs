@@ -77,7 +77,7 @@ namespace Lannonia
             {
                 case null: return "";
                 case decimal d: return modUtils.decimalToString(d);
-                case DateTime dt: return dt.ToString("yyyy-MM-dd HH:mm:ss");
+                case DateTime dt: return dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 case object o: return o.ToString();
             }
         }
