@@ -5,13 +5,13 @@ namespace DraraLix
 {
     public partial class Form1 : Form
     {
-        List<Words> List = new List<Words>();
+        List<Line> Lines = new List<Line>();
         public Form1()
         {
             InitializeComponent();
         }
 
-        private class Words
+        private class Line
         {
             public int page;
             public double min;
@@ -41,7 +41,7 @@ namespace DraraLix
 
         private void addWord(string word, double x, double y, int page)
         {
-            foreach (var w in List)
+            foreach (var w in Lines)
             {
                 // A word joins the first line of its page whose band holds its y; the band stays 6
                 // units either side of the y of its first word.
@@ -53,13 +53,13 @@ namespace DraraLix
                     return;
                 }
             }
-            var ny = new Words();
+            var ny = new Line();
             ny.page = page;
             // A word at y = 100 opens the band from 94 up to, but not including, 106.
             ny.min = y - 6.0;
             ny.max = y + 6.0;
             ny.value.Add((x * 100000).ToString("000000000000") + " " + word);
-            List.Add(ny);
+            Lines.Add(ny);
         }
 
         private bool CharWeWant(char ch)
@@ -89,9 +89,10 @@ namespace DraraLix
 
             try
             {
-                if (File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt")))
+                string extractFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt");
+                if (File.Exists(extractFile))
                 {
-                    File.Delete(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt"));
+                    File.Delete(extractFile);
                 }
 
                 using (var document = PdfiumViewer.PdfDocument.Load(path))
@@ -135,20 +136,20 @@ namespace DraraLix
                                 }
                             }
                         }
-                        // List is never cleared, so each page rewrites the file with all lines
+                        // Lines is never cleared, so each page rewrites the file with all lines
                         // found so far, in the order they were first met.
-                        foreach (var w in List)
+                        foreach (var w in Lines)
                         {
                             w.Prepare();
                         }
 
                         var builder = new StringBuilder();
-                        foreach (var w in List)
+                        foreach (var w in Lines)
                         {
                             builder.AppendLine(w.Result);
                         }
                         label3.Text = "Gemmer";
-                        File.WriteAllText(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt"), builder.ToString());
+                        File.WriteAllText(extractFile, builder.ToString());
                         label3.Text = "Gemt";
                     }
                 }

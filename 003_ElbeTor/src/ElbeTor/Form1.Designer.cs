@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using static System.Windows.Forms.AxHost;
 
 namespace ElbeTor
 {
@@ -17,7 +16,7 @@ namespace ElbeTor
         private System.Windows.Forms.Panel panel3 = null!;
         private PanelPage panel4 = null!;
         private System.Windows.Forms.Button button2 = null!;
-        private LayoutWords LayyoutPDF = new LayoutWords();
+        private LayoutWords LayoutPDF = new LayoutWords();
         private PDFText PDFPage = new PDFText();
         private int Page = 1;
 
@@ -40,7 +39,6 @@ namespace ElbeTor
                 PDFPage = new PDFText();
                 PDFPage.Analyser(filename);
                 Page = 1;
-                var defSize = Consts.PointToMM(PDFPage.FontGuess) / 1.2M;
                 if (PDFPage.Broad)
                 {
                     panel4.WidthMM = 297;
@@ -52,7 +50,7 @@ namespace ElbeTor
                     panel4.HeightMM = 297;
                 }
                 panel4.SetSize();
-                LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
+                LayoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
                 panel4.Visible = true;
             }
             catch { MessageBox.Show("Kunne ikke behandle pdf"); }
@@ -82,7 +80,7 @@ namespace ElbeTor
             panel4.HeightMM = panel4.WidthMM;
             panel4.WidthMM = t;
             panel4.SetSize();
-            LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
+            LayoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
         }
 
         private void button3_Click(object? sender, System.EventArgs e)
@@ -90,7 +88,7 @@ namespace ElbeTor
             if (Page > 1)
             {
                 Page--;
-                LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
+                LayoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
             }
         }
         private void button4_Click(object? sender, System.EventArgs e)
@@ -98,7 +96,7 @@ namespace ElbeTor
             if (Page < PDFPage.Pages)
             {
                 Page++;
-                LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
+                LayoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
             }
         }
 
@@ -107,7 +105,7 @@ namespace ElbeTor
             float s = panel4.Font.Size - 1;
             if (s < 1) s = 1;
             panel4.Font = new Font(panel4.Font.FontFamily, s, panel4.Font.Style);
-            LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
+            LayoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
         }
 
         private void button6_Click(object? sender, EventArgs e)
@@ -115,7 +113,7 @@ namespace ElbeTor
             float s = panel4.Font.Size + 1;
             if (s < 1) s = 1;
             panel4.Font = new Font(panel4.Font.FontFamily, s, panel4.Font.Style);
-            LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
+            LayoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
         }
 
         private void Form1_Shown(object? sender, EventArgs e)
@@ -128,9 +126,10 @@ namespace ElbeTor
                 {
                     if (File.Exists(pdfpath))
                     {
-                        if (File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt")))
+                        string extractFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt");
+                        if (File.Exists(extractFile))
                         {
-                            File.Delete(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt"));
+                            File.Delete(extractFile);
                         }
 
                         PDFPage = new PDFText();
@@ -141,7 +140,7 @@ namespace ElbeTor
                         {
                             sb.AppendLine(item);
                         }
-                        File.WriteAllText(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? "", "extract.txt"), sb.ToString());
+                        File.WriteAllText(extractFile, sb.ToString());
                         Close();
                         return;
                     }
@@ -154,7 +153,7 @@ namespace ElbeTor
             resizeEndTimer.Tick += (w, x) =>
             {
                 resizeEndTimer.Stop();
-                LayyoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
+                LayoutPDF.Render(PDFPage.Words, panel4, Page, PDFPage.FontGuess);
             };
 
             this.Resize += (y, z) =>
