@@ -28,17 +28,17 @@ namespace ElbeTor
 
                     // Xmm and Ymm divided by the page size give fractions, so words scale with any
                     // panel size.
-                    decimal kf = w.Xmm / Page.WidthMM;
-                    kf = Page.ClientSize.Width * kf;
+                    decimal x = w.Xmm / Page.WidthMM;
+                    x = Page.ClientSize.Width * x;
 
 
-                    decimal op = w.Ymm / Page.HeightMM;
-                    op = Page.ClientSize.Height * op;
+                    decimal y = w.Ymm / Page.HeightMM;
+                    y = Page.ClientSize.Height * y;
 
-                    w.PanelX = (int)Math.Round(kf);
+                    w.PanelX = (int)Math.Round(x);
                     // PDF Y grows upward from the bottom and panel Y grows downward, so the value
                     // is flipped against the client height.
-                    w.PanelY = Page.ClientSize.Height - (int)Math.Round(op);
+                    w.PanelY = Page.ClientSize.Height - (int)Math.Round(y);
 
                 }
 
@@ -54,7 +54,7 @@ namespace ElbeTor
             fontGuess = (fontGuess / Page.HeightMM) * Page.ClientSize.Height;
             // Empirical factor "1.6" below
             fontGuess /= 1.6m;
-            // Resize the font, keeping the steps "Font op" and "Font ned" made on the size fitted last.
+            // Resize the font, keeping the steps "Font y" and "Font ned" made on the size fitted last.
             float extra = fitted > 0 ? Page.Font.Size - fitted : 0;
             fitted = (float)fontGuess;
             Page.Font = new Font(Page.Font.FontFamily, Math.Max(1, fitted + extra), Page.Font.Style);

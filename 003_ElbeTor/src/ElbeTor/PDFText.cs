@@ -27,12 +27,12 @@ namespace ElbeTor
             bool New = true;
             // Only the first matching line is used, so overlapping bands resolve to the one added
             // earliest.
-            foreach (var x1 in List)
+            foreach (var line in Lines)
             {
-                if (x1.min <= y && x1.max > y)
-                    if (x1.Page == page)
+                if (line.min <= y && line.max > y)
+                    if (line.Page == page)
                     {
-                        part = x1;
+                        part = line;
                         New = false;
                         break;
                     }
@@ -48,7 +48,7 @@ namespace ElbeTor
             part.value.Add(W);
 
             if (New)
-                List.Add(part);
+                Lines.Add(part);
         }
 
         private class Part
@@ -80,7 +80,7 @@ namespace ElbeTor
                 return Result != "";
             }
         }
-        private List<Part> List = new List<Part>();
+        private List<Part> Lines = new List<Part>();
         public List<string> Strings = new List<string>();
 
 
@@ -109,48 +109,45 @@ namespace ElbeTor
             decimal prev = -1;
             bool first = true;
 
-            foreach (Part part in List)
+            foreach (Part part in Lines)
             {
                if(!first)
                 {
-                    decimal yd = prev;
-                    yd -= part.Y;
+                    decimal gap = prev - part.Y;
                     // The gaps are keyed by their text at three decimals, so nearly equal spacings
                     // count together.
-                    string ydd = yd.ToString("0.000");
+                    string gapText = gap.ToString("0.000");
 
-                    if (delta.ContainsKey(ydd))
+                    if (delta.ContainsKey(gapText))
                     {
-                        int cy = delta[ydd];
-                        cy++;
-                        delta[ydd]=cy;
+                        delta[gapText]++;
                     } else
                     {
-                        delta[ydd]= 1;
+                        delta[gapText]= 1;
                     }
                 }
                 first = false;
                 prev = part.Y;
             }
 
-            int xmax = 0;
-            decimal fond = 0;
+            int maxCount = 0;
+            decimal commonGap = 0;
 
 
             foreach (KeyValuePair<string, int> keyValuePair in delta)
             {
-                string foo = keyValuePair.Key;
-                int Count = keyValuePair.Value;
+                string gapText = keyValuePair.Key;
+                int count = keyValuePair.Value;
 
-                if(Count > xmax)
+                if(count > maxCount)
                 {
-                    decimal tst = decimal.Parse(foo);
+                    decimal gap = decimal.Parse(gapText);
                     // Gaps near zero are skipped, and on equal counts the gap seen first wins
                     // because the count must be strictly greater.
-                    if (Math.Abs(tst) > 0.01m)
+                    if (Math.Abs(gap) > 0.01m)
                     {
-                        xmax = Count;
-                        fond = tst;
+                        maxCount = count;
+                        commonGap = gap;
                     }
                 }
 
@@ -159,8 +156,8 @@ namespace ElbeTor
             }
 
             // Gaps of 1 point or less are ignored, and then the default 10 stays.
-            if (xmax > 0 && fond > 1)
-                FontGuess = fond;
+            if (maxCount > 0 && commonGap > 1)
+                FontGuess = commonGap;
 
 
         }
@@ -174,113 +171,105 @@ namespace ElbeTor
         {
 
             Strings = new();
-            List = new List<Part>();
+            Lines = new List<Part>();
             Words = new List<Consts.Word>();
             
-            try
+            using (PdfDocument document = PdfDocument.Load(pdfPath))
             {
-                using (PdfDocument document = PdfDocument.Load(pdfPath))
+
+                Pages = document.PageCount;
+
+
+                for (int page = 0; page < document.PageCount; page++)
                 {
 
-                    Pages = document.PageCount;
+                    string Str = document.GetPdfText(page);
 
-
-                    for (int page = 0; page < document.PageCount; page++)
+                    // The last two characters are never read, which keeps the GetPdfText
+                    // line-end out of any word.
+                    for (int q = 0; q < Str.Length - 2; q++)
                     {
-
-                        string Str = document.GetPdfText(page);
-
-                        // The last two characters are never read, which keeps the GetPdfText
-                        // line-end out of any word.
-                        for (int q = 0; q < Str.Length - 2; q++)
+                        while (q < Str.Length - 2)
                         {
-                            while (q < Str.Length - 2)
+                            if (CharWeWant(Str[q]))
+                                break;
+                            q++;
+                        }
+
+                        if (q < (Str.Length - 2))
+                        {
+                            int st = q;
+                            string Word = "";
+                            while (q < (Str.Length - 2))
                             {
-                                if (CharWeWant(Str[q]))
-                                    break;
+                                if (!CharWeWant(Str[q])) break;
+                                Word += Str[q];
                                 q++;
+
+
                             }
 
-                            if (q < (Str.Length - 2))
+                            // Only the first character's bounds are queried, so a word's X and
+                            // Y are where its first letter sits.
+                            var span = new PdfTextSpan(page, st, 1);
+                            IList<PdfRectangle> rects = document.GetTextBounds(span);
+                            if (rects.Count > 0)
                             {
-                                int st = q;
-                                string Word = "";
-                                while (q < (Str.Length - 2))
-                                {
-                                    if (!CharWeWant(Str[q])) break;
-                                    Word += Str[q];
-                                    q++;
+                                decimal line = (decimal)rects[0].Bounds.X;
+                                decimal y1 = (decimal)rects[0].Bounds.Y;
+                                decimal h1 = (decimal)rects.Average(r => r.Bounds.Y);
 
-
-                                }
-
-                                // Only the first character's bounds are queried, so a word's X and
-                                // Y are where its first letter sits.
-                                var span = new PdfTextSpan(page, st, 1);
-                                IList<PdfRectangle> rects = document.GetTextBounds(span);
-                                if (rects.Count > 0)
-                                {
-                                    decimal x1 = (decimal)rects[0].Bounds.X;
-                                    decimal y1 = (decimal)rects[0].Bounds.Y;
-                                    decimal h1 = (decimal)rects.Average(r => r.Bounds.Y);
-
-                                    addWord(page + 1, Word, x1, y1, h1);
-                                }
+                                addWord(page + 1, Word, line, y1, h1);
                             }
+                        }
 
+                    }
+
+                }
+
+
+                // Sorts lines top to bottom by descending Y; the difference is scaled by 10000
+                // before the int cast so that small gaps still order.
+                Lines.Sort((a,b) => (int)((b.Y - a.Y) * 10000m));
+
+                // Find the width and height of all words (in points)
+                decimal MaxX = 0;
+                decimal MaxY = 0;
+
+                foreach (var part in Lines)
+                    if (part.Prepare())
+                    {
+                        Strings.Add(part.Result);
+                        foreach (Consts.Word w in part.value)
+                        {
+                            MaxX = Math.Max(w.X, MaxX);
+                            MaxY = Math.Max(w.Y, MaxY);
+
+                            Consts.Word wc = new Consts.Word
+                            {
+                                Page = part.Page,
+                                X = w.X,
+                                Y = w.Y,
+                                Xmm = Consts.PointToMM(w.X),
+                                Ymm = Consts.PointToMM(w.Y),
+                                value = w.value
+                            };
+                            Words.Add(wc);
                         }
 
                     }
 
 
-                    // Sorts lines top to bottom by descending Y; the difference is scaled by 10000
-                    // before the int cast so that small gaps still order.
-                    List.Sort((a,b) => (int)((b.Y - a.Y) * 10000m));
+                GuessTextSize();
 
-                    // Find the width and height of all words (in points)
-                    decimal MaxX = 0;
-                    decimal MaxY = 0;
-
-                    foreach (var part in List)
-                        if (part.Prepare())
-                        {
-                            Strings.Add(part.Result);
-                            foreach (Consts.Word w in part.value)
-                            {
-                                MaxX = Math.Max(w.X, MaxX);
-                                MaxY = Math.Max(w.Y, MaxY);
-
-                                Consts.Word wc = new Consts.Word
-                                {
-                                    Page = part.Page,
-                                    X = w.X,
-                                    Y = w.Y,
-                                    Xmm = Consts.PointToMM(w.X),
-                                    Ymm = Consts.PointToMM(w.Y),
-                                    value = w.value
-                                };
-                                Words.Add(wc);
-                            }
-
-                        }
-
-
-                    GuessTextSize();
-
-                    // Marks the page as landscape when the text reaches further in X than in Y.
-                    Broad = MaxX > MaxY;
+                // Marks the page as landscape when the text reaches further in X than in Y.
+                Broad = MaxX > MaxY;
 
 
 
-
-                }
 
             }
-            catch (Exception)
-            {
-                // The caller is told that the file could not be read.
-                throw;
-            }
+
         }
 
     }

@@ -47,7 +47,7 @@ namespace ElbeTor
 
             if (Left < 10)
             {
-                Left = Left = 10;
+                Left = 10;
 
             }
 
