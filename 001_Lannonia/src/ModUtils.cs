@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using Microsoft.Data.SqlClient;
-using Lannonia;
 
 internal class modUtils
 {
@@ -34,9 +33,9 @@ internal class modUtils
         foreach (Control control in C.Controls)
         {
             if (control is TextBoxField)
-                s = s + control.Name + "=" + ((TextBoxField)control).Text + "^";
+                s = s + control.Name + "=" + control.Text + "^";
             if (control is ComboBox)
-                s = s + control.Name + "=" + ((ComboBox)control).Text + "^";
+                s = s + control.Name + "=" + control.Text + "^";
         }
 
         return s;
@@ -53,7 +52,7 @@ internal class modUtils
                 foreach (Control control in C.Controls)
                 {
                     if (control is TextBoxField && control.Name == an2[0])
-                        ((TextBoxField)control).Text = an2[1];
+                        control.Text = an2[1];
                     if (control is ComboBox && control.Name == an2[0])
                     {
                         var aCC = (ComboBox)control;
@@ -280,12 +279,12 @@ internal class modUtils
 
         if (result > 999.951m)
         {
-            var rabbit = Math.Truncate(result);
-            if (Math.Abs(Math.Truncate(rabbit / 100) * 100 - rabbit) < 51)
-                rabbit = Math.Truncate(rabbit / 100) * 100;
+            var rounded = Math.Truncate(result);
+            if (Math.Abs(Math.Truncate(rounded / 100) * 100 - rounded) < 51)
+                rounded = Math.Truncate(rounded / 100) * 100;
             else
-                rabbit = Math.Truncate(rabbit / 100) * 100 + 100;
-            result = rabbit - decimal.One;
+                rounded = Math.Truncate(rounded / 100) * 100 + 100;
+            result = rounded - decimal.One;
         }
 
         return result;
@@ -350,8 +349,7 @@ internal class modUtils
     {
         while (P.Length < L)
         {
-            var F = front ? "0" + P : P + "0";
-            P = F;
+            P = front ? "0" + P : P + "0";
         }
 
         return P;
@@ -486,9 +484,9 @@ internal class modUtils
         if (!allowedLetters.Contains(BC[..1])) return false;
         if (!allowedLetters.Contains(BC[1..2])) return false;
         BevisTyper bevis_type;
-        if (code.Substring(2, 1) == 1.ToString())
+        if (code.Substring(2, 1) == "1")
             bevis_type = BevisTyper.Tilgodeseddel;
-        else if (code.Substring(2, 1) == 3.ToString())
+        else if (code.Substring(2, 1) == "3")
             bevis_type = BevisTyper.Gavekort;
         else
             return false;
@@ -717,10 +715,7 @@ internal class modUtils
                 }
             }
 
-            if (control is not Panel)
-            {
-            }
-            else
+            if (control is Panel)
             {
                 var B = FindButtonControl(control, Key, shift);
                 if (B != null) return B;
@@ -890,7 +885,7 @@ internal class modUtils
             }
 
         if (C is ListBox || C is StorageViewer || C is TextBox || C is TextBoxField || C is formMAIN ||
-            C is Panel || C is Panel || C is Form || C is ComboBox)
+            C is Panel || C is Form || C is ComboBox)
             C.ForeColor = ColorTranslator.FromHtml(GlobalVars.Vars.fontColor);
 
         if (C is StorageViewer || C is TextBox || C is TextBoxField || C is ComboBox || C is CheckBoxField ||
@@ -948,11 +943,8 @@ internal class modUtils
 
         if (C is PanelWindow) return;
         if (C != null)
-            foreach (var control in C.Controls)
-            {
-                var control1 = (Control)control;
-                setFormColor(control1);
-            }
+            foreach (Control control in C.Controls)
+                setFormColor(control);
     }
 
     public static string ColorToHex(Color C)
