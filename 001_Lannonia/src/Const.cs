@@ -13,7 +13,7 @@ namespace Lannonia
 
     static class commun
     {
-        /// <summary>The request kinds of modjsonHandler.PostJsonAsync; e-conomic passes 3 and 4.</summary>
+        /// <summary>The request kinds of modjsonHandler.PostJsonAsync.</summary>
         public static class CallBackModes
         {
             public const int PostDINERO_GetAccessToken = 0;

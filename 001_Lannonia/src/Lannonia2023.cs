@@ -62,8 +62,7 @@ namespace Lannonia
             ecoAfdeling = tabelData.eDepartment;
             if (ecoAfdeling != "")
             {
-                int testam = 0;
-                if (int.TryParse(ecoAfdeling, out testam) == false)
+                if (int.TryParse(ecoAfdeling, out _) == false)
                 {
                     subformSvarBoks.Svar(null, "E-Conomics fejl: Afdeling er ikke et nummer");
                 }
@@ -102,8 +101,8 @@ namespace Lannonia
                 // The department number is inserted unquoted as a JSON number. EConomics_LoadParam
                 // only shows a warning when it is not an integer, so a non-numeric value still
                 // reaches this point.
-                string Citerm = "\"departmentalDistribution\": { \"departmentalDistributionNumber\": " + tabelData.eDepartment + "},";
-                EConomics_ECTmp = EConomics_ECTmp.Replace("#COSTTYPE#", Citerm);
+                string distribution = "\"departmentalDistribution\": { \"departmentalDistributionNumber\": " + tabelData.eDepartment + "},";
+                EConomics_ECTmp = EConomics_ECTmp.Replace("#COSTTYPE#", distribution);
             }
             else
             {
@@ -135,7 +134,7 @@ namespace Lannonia
             string url = EConomics_LoadURL(Ledger_Post_Url);
 
             modjsonHandler JSN = new modjsonHandler();
-            var svar = await JSN.PostJsonAsync(3, url, Economics.AgreementGrantToken, EConomics_ECData);
+            var svar = await JSN.PostJsonAsync(commun.CallBackModes.PostEconomics_Voucher, url, Economics.AgreementGrantToken, EConomics_ECData);
             // Both request and reply are written to economics.txt in the working directory,
             // overwriting the previous run, so the failure message can point the user to it.
             File.WriteAllText("economics.txt", EConomics_ECData + "\n\r\n\r" + svar);
@@ -175,7 +174,7 @@ namespace Lannonia
             EConomics_ECData += "\n\r\n\r";
 
             modjsonHandler JSN = new modjsonHandler();
-            var svar = await JSN.PostJsonAsync(4, url, Economics.AgreementGrantToken, "", Filename, PDF, DirectPDFFile);
+            var svar = await JSN.PostJsonAsync(commun.CallBackModes.PostEconomics_Attachment, url, Economics.AgreementGrantToken, "", Filename, PDF, DirectPDFFile);
             EConomics_ECData = EConomics_ECData + svar;
             File.WriteAllText("economics_fil.txt", EConomics_ECData);
             return svar;
@@ -386,9 +385,9 @@ namespace Lannonia
 
                         B.Paint += (s, e) =>
                         {
-                            using (SolidBrush backgroudBrush = new SolidBrush(B.BackColor))
+                            using (SolidBrush backgroundBrush = new SolidBrush(B.BackColor))
                             {
-                                e.Graphics.FillRectangle(backgroudBrush, B.ClientRectangle);
+                                e.Graphics.FillRectangle(backgroundBrush, B.ClientRectangle);
 
                                 if (B.FlatStyle == FlatStyle.Popup || B.Focused)
                                 {
