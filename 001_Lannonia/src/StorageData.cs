@@ -61,7 +61,7 @@ namespace Lannonia
                 S2 = "";
             return string.Compare(S1, S2);
         }
-        public void Sort(string field, bool Decending = false)
+        public void Sort(string field, bool Descending = false)
         {
             if (rows.Count < 1)
                 return;
@@ -69,7 +69,7 @@ namespace Lannonia
             // The field type is taken from the first row only and is assumed to hold for every
             // row; a type other than the four handled leaves the order unchanged.
             fieldTypes type = rows[0].getFieldType(field);
-            switch (Decending)
+            switch (Descending)
             {
                 case false:
                     if (type == fieldTypes.stringType)

@@ -19,7 +19,7 @@ namespace Lannonia
         // The row the user chose; the grid moves its current cell by itself when it loses focus.
         private int selected = -1;
 
-        public string AdjustabelField { get; set; } = "";
+        public string AdjustableField { get; set; } = "";
         public bool ReadOnly { get; set; }
         public bool EmptyMasterField { get; set; }
         public bool LockMasterField { get; set; }
@@ -48,7 +48,7 @@ namespace Lannonia
             {
                 editor.Visible = false;
                 var column = grid.Columns[grid.Columns.Add(editor.DatabaseFieldName, editor.PlaceholderText != "" ? editor.PlaceholderText : editor.DatabaseFieldName)];
-                column.AutoSizeMode = editor.DatabaseFieldName == AdjustabelField ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
+                column.AutoSizeMode = editor.DatabaseFieldName == AdjustableField ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
                 column.Width = editor.Width;
             }
             // The master field is the first column: locked, it can't be edited.

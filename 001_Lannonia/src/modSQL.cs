@@ -457,7 +457,7 @@ namespace Lannonia
         public static void SQL_Database(Form F)
         {
             string SQL = "CREATE DATABASE [" + GlobalVars.Vars.Databasenavn?.Replace("]", "]]") + "];";
-            string Tmp = GlobalVars.Vars.connectionString;
+            string savedConnectionString = GlobalVars.Vars.connectionString;
             GlobalVars.Vars.connectionString = GlobalVars.Vars.connectionStringCreate;
             StorageTable ST = new StorageTable("tabelData");
             ST.SQLDirectClear();
@@ -469,7 +469,7 @@ namespace Lannonia
             {
                 subformSvarBoks.Svar(F, "FEJL: kunne ikke oprette database: " + modStorageDriver.ErrorMSG);
             }
-            GlobalVars.Vars.connectionString = Tmp;
+            GlobalVars.Vars.connectionString = savedConnectionString;
         }
 
         public static void SQL_Read(Form F)

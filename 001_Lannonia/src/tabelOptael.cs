@@ -48,7 +48,7 @@ namespace Lannonia
             {
                 StorageTable activeDT = new StorageTable("tabelOptael", "taelID");
                 StorageDataWorker lwrk = new StorageDataWorker();
-                int gin=wrk.activeRow.getInt("gruppeID");
+                int gruppeID=wrk.activeRow.getInt("gruppeID");
                 decimal kostPris = wrk.activeRow.getDecimal("Kost");
 
                 lwrk.activeRow.setInt("vareID", vareID);
@@ -60,8 +60,8 @@ namespace Lannonia
                 lwrk.activeRow.setInt("Forventet", Forventet);
                 lwrk.activeRow.setInt("Talt", Antal);
                 lwrk.activeRow.setInt("Difference", Antal - Forventet);
-                lwrk.activeRow.setInt("gruppeID", gin);
-                lwrk.activeRow.setInt("Afdeling", tabelVaregruppe.getIntValue(gin, "Afdeling"));
+                lwrk.activeRow.setInt("gruppeID", gruppeID);
+                lwrk.activeRow.setInt("Afdeling", tabelVaregruppe.getIntValue(gruppeID, "Afdeling"));
                 lwrk.activeRow.setDecimal("Belob", (decimal)(Antal - Forventet) * kostPris);
                 activeDT.Commit(lwrk);
 
