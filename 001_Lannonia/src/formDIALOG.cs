@@ -18,7 +18,7 @@ public class formDIALOG : Form
             var escControl = modUtils.FindButtonControl(this, "ESC", e.Shift);
             if (escControl is not null)
             {
-                var escBtn = escControl as Button ?? new Button();
+                var escBtn = (Button)escControl;
                 escBtn.PerformClick();
             }
             else
@@ -57,7 +57,7 @@ public class formDIALOG : Form
                 var varControl = ActiveControl ?? new Control();
                 if (modUtils.isTextBoxField(varControl))
                 {
-                    var textboxCtrl = varControl as TextBoxField ?? new TextBoxField();
+                    var textboxCtrl = (TextBoxField)varControl;
                     // Selecting the whole text lets typing replace the value of the newly focused
                     // field.
                     textboxCtrl.SelectAll();
@@ -73,7 +73,7 @@ public class formDIALOG : Form
             var btnControl = modUtils.FindButtonControl(this, e.KeyCode.ToString(), e.Shift);
             if (btnControl is not null)
             {
-                var btn = btnControl as Button ?? new Button();
+                var btn = (Button)btnControl;
                 btn.PerformClick();
                 e.SuppressKeyPress = true;
                 e.Handled = true;

@@ -18,7 +18,7 @@ public class formMAIN : Form
             var escControl = modUtils.FindButtonControl(this, "ESC", e.Shift);
             if (escControl is not null)
             {
-                var escBtn = escControl as Button ?? new Button();
+                var escBtn = (Button)escControl;
                 escBtn.PerformClick();
             }
             else
@@ -64,7 +64,7 @@ public class formMAIN : Form
                 var varControl = ActiveControl ?? new Control();
                 if (modUtils.isTextBoxField(varControl))
                 {
-                    var textboxCtrl = varControl as TextBoxField ?? new TextBoxField();
+                    var textboxCtrl = (TextBoxField)varControl;
                     textboxCtrl.SelectAll();
                 }
                 e.SuppressKeyPress = true;
@@ -78,7 +78,7 @@ public class formMAIN : Form
             var btnControl = modUtils.FindButtonControl(this, e.KeyCode.ToString(), e.Shift);
             if (btnControl is not null)
             {
-                var btn = btnControl as Button ?? new Button();
+                var btn = (Button)btnControl;
                 btn.PerformClick();
                 e.SuppressKeyPress = true;
                 e.Handled = true;

@@ -288,7 +288,7 @@ namespace Lannonia
                 SW.activeRow.setString("Byttedage", Split[t + 2]);
                 Afd.Commit(SW);
             }
-            Afdelinger.AdjustabelField = "Navn";
+            Afdelinger.AdjustableField = "Navn";
             Afdelinger.ReadOnly = false;
             Afdelinger.EmptyMasterField = false;
             Afdelinger.LockMasterField = false;
@@ -341,7 +341,7 @@ namespace Lannonia
                 SW.activeRow.setString("Konto", Split[1]);
                 DT.Commit(SW);
             }
-            Betaling.AdjustabelField = "Type";
+            Betaling.AdjustableField = "Type";
             Betaling.RowSaved += RowSaved;
             Betaling.ReadOnly = false;
             Betaling.LockMasterField = false;
@@ -360,7 +360,7 @@ namespace Lannonia
         private void button3_Click(object sender, EventArgs e)
         {
             // The button's Tag is expected to hold the section panel to scroll to.
-            Panel P = (sender as Button).Tag as Panel ?? new Panel();
+            Panel P = ((Button)sender).Tag as Panel ?? new Panel();
             panelScroller.ScrollControlIntoView(P);
         }
 
@@ -368,14 +368,14 @@ namespace Lannonia
         {
             // A colour copied with button25 seeds the dialog once, and is then cleared. Otherwise
             // the dialog starts from the clicked button's own colour.
-            if (lastColor == Color.Empty) colorDialog1.Color = (sender as Button ?? new Button()).BackColor;
+            if (lastColor == Color.Empty) colorDialog1.Color = ((Button)sender).BackColor;
             else colorDialog1.Color = lastColor;
             lastColor = Color.Empty;
             colorDialog1.FullOpen = true;
             DialogResult DR = colorDialog1.ShowDialog();
             if (DR == DialogResult.OK && sender is Button)
             {
-                (sender as Button ?? new Button()).BackColor = colorDialog1.Color;
+                ((Button)sender).BackColor = colorDialog1.Color;
 
                 // All colours are re-read from their buttons, not just the one clicked, so the
                 // globals always match the whole set shown.
@@ -501,7 +501,7 @@ namespace Lannonia
         {
             // This button's Tag holds the colour button to copy from. The next colour pick starts
             // from this colour.
-            lastColor = ((sender as Button ?? new Button()).Tag as Button ?? new Button()).BackColor;
+            lastColor = (((Button)sender).Tag as Button ?? new Button()).BackColor;
             new formSnapMessage("Denne farve er kopieret til den næste", false);
         }
 

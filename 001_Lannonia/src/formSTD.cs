@@ -26,7 +26,7 @@ namespace Lannonia
                 var esc = modUtils.FindButtonControl(this, "ESC", (e.Shift));
                 if (esc != null)
                 {
-                    (esc as Button ?? new Button()).PerformClick();
+                    ((Button)esc).PerformClick();
                 }
                 else
                 {
@@ -73,7 +73,7 @@ namespace Lannonia
                     ac = this.ActiveControl ?? new Control();
                     if (modUtils.isTextBoxField(ac, false))
                     {
-                        (ac as TextBoxField ?? new TextBoxField()).SelectAll();
+                        ((TextBoxField)ac).SelectAll();
                     }
                     e.SuppressKeyPress = true;
                     e.Handled = true;
@@ -87,7 +87,7 @@ namespace Lannonia
                 var fx = modUtils.FindButtonControl(this, e.KeyCode.ToString(), (e.Shift));
                 if (fx != null)
                 {
-                    (fx as Button ?? new Button()).PerformClick();
+                    ((Button)fx).PerformClick();
                     e.SuppressKeyPress = true;
                     e.Handled = true;
                 }
