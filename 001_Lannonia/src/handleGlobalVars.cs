@@ -61,37 +61,37 @@ namespace Lannonia
                 GlobalVars.Vars.Form_Size = F.Name + "@" + F.ClientSize.Width + "@" + F.ClientSize.Height;
                 return;
             }
-            var tbGrids = GlobalVars.Vars.Form_Size.Split("|");
-            var newGrids = "";
+            var entries = GlobalVars.Vars.Form_Size.Split("|");
+            var newEntries = "";
             // Copies every entry except this form's, so each name appears once and the saved one
             // always moves to the end.
-            foreach (var grid in tbGrids)
+            foreach (var entry in entries)
             {
                 // Each entry must hold at least two "@" separators, or indexing the parts throws.
-                var tbgrid = grid.Split("@");
-                if (tbgrid[0] != F.Name)
+                var parts = entry.Split("@");
+                if (parts[0] != F.Name)
                 {
-                    if (newGrids != "") newGrids += "|";
-                    newGrids = newGrids + tbgrid[0] + "@" + tbgrid[1] + "@" + tbgrid[2];
+                    if (newEntries != "") newEntries += "|";
+                    newEntries = newEntries + parts[0] + "@" + parts[1] + "@" + parts[2];
                 }
             }
-            if (newGrids != "") newGrids += "|";
-            GlobalVars.Vars.Form_Size = newGrids + F.Name + "@" + F.ClientSize.Width + "@" + F.ClientSize.Height;
+            if (newEntries != "") newEntries += "|";
+            GlobalVars.Vars.Form_Size = newEntries + F.Name + "@" + F.ClientSize.Width + "@" + F.ClientSize.Height;
         }
 
         public static void loadFormSize(Form F)
         {
             // An empty string means no form has saved a size yet.
             if (GlobalVars.Vars.Form_Size == "")  return;
-            var tbGrids = GlobalVars.Vars.Form_Size.Split("|");
-            foreach (var grid in tbGrids)
+            var entries = GlobalVars.Vars.Form_Size.Split("|");
+            foreach (var entry in entries)
             {
-                var tbgrid = grid.Split("@");
+                var parts = entry.Split("@");
                 // Has no return, so if a name appeared twice the last entry would win.
-                if (tbgrid[0] == F.Name)
+                if (parts[0] == F.Name)
                 {
                     // A non-numeric width or height makes Convert.ToInt32 throw.
-                    F.ClientSize = new Size(Convert.ToInt32(tbgrid[1]), Convert.ToInt32(tbgrid[2]));
+                    F.ClientSize = new Size(Convert.ToInt32(parts[1]), Convert.ToInt32(parts[2]));
                 }
             }
         }
@@ -106,32 +106,32 @@ namespace Lannonia
                 GlobalVars.Vars.Form_Position = F.Name + "@" + F.Location.X + "@" + F.Location.Y;
                 return;
             }
-            var tbGrids = GlobalVars.Vars.Form_Position.Split("|");
-            var newGrids = "";
-            foreach (var grid in tbGrids)
+            var entries = GlobalVars.Vars.Form_Position.Split("|");
+            var newEntries = "";
+            foreach (var entry in entries)
             {
-                var tbgrid = grid.Split("@");
-                if (tbgrid[0] != F.Name)
+                var parts = entry.Split("@");
+                if (parts[0] != F.Name)
                 {
-                    if (newGrids != "") newGrids += "|";
-                    newGrids = newGrids + tbgrid[0] + "@" + tbgrid[1] + "@" + tbgrid[2];
+                    if (newEntries != "") newEntries += "|";
+                    newEntries = newEntries + parts[0] + "@" + parts[1] + "@" + parts[2];
                 }
             }
-            if (newGrids != "") newGrids += "|";
-            GlobalVars.Vars.Form_Position = newGrids + F.Name + "@" + F.Location.X + "@" + F.Location.Y;
+            if (newEntries != "") newEntries += "|";
+            GlobalVars.Vars.Form_Position = newEntries + F.Name + "@" + F.Location.X + "@" + F.Location.Y;
         }
 
 
         public static void loadFormPosition(Form F)
         {
             if (GlobalVars.Vars.Form_Position == "")  return;
-            var tbGrids = GlobalVars.Vars.Form_Position.Split("|");
-            foreach (var grid in tbGrids)
+            var entries = GlobalVars.Vars.Form_Position.Split("|");
+            foreach (var entry in entries)
             {
-                var tbgrid = grid.Split("@");
-                if (tbgrid[0] == F.Name)
+                var parts = entry.Split("@");
+                if (parts[0] == F.Name)
                 {
-                    F.Location = new Point(Convert.ToInt32(tbgrid[1]), Convert.ToInt32(tbgrid[2]));
+                    F.Location = new Point(Convert.ToInt32(parts[1]), Convert.ToInt32(parts[2]));
                     // Stops at the first match, unlike loadFormSize.
                     return;
                 }
