@@ -40,15 +40,15 @@ namespace Lannonia
         /// Pairs a section panel with its menu button, sizes it to its controls and lays it under
         /// the sections before it.
         /// </summary>
-        private void Init1(ref int panel, Panel section, Button menu)
+        private void InitSection(ref int bottom, Panel section, Button menu)
         {
             menu.Tag = section;
             int height = 0;
             foreach (Control control in section.Controls)
                 height = Math.Max(height, control.Bottom);
-            section.Location = new Point(section.Left, panel + 10);
+            section.Location = new Point(section.Left, bottom + 10);
             section.Height = height + 10;
-            panel = section.Bottom;
+            bottom = section.Bottom;
         }
 
         /// <summary>Applies GlobalVars' colours to the screen and shows them on the colour buttons.</summary>
@@ -178,18 +178,18 @@ namespace Lannonia
 
         private void CompanyData_Shown(object sender, EventArgs e)
         {
-            // One counter is passed by ref through every Init1 call, pairing each section panel
+            // One counter is passed by ref through every InitSection call, pairing each section panel
             // with its menu button in the order listed.
-            int panel = 0;
-            Init1(ref panel, panel1, button3);
-            Init1(ref panel, panel4, button5);
-            Init1(ref panel, panel5, button6);
-            Init1(ref panel, panel7, button16);
-            Init1(ref panel, panel11, button29);
-            Init1(ref panel, panel12, button30);
-            Init1(ref panel, panel8, button36);
-            Init1(ref panel, panel3, button4);
-            Init1(ref panel, panel9, button37);
+            int bottom = 0;
+            InitSection(ref bottom, panel1, button3);
+            InitSection(ref bottom, panel4, button5);
+            InitSection(ref bottom, panel5, button6);
+            InitSection(ref bottom, panel7, button16);
+            InitSection(ref bottom, panel11, button29);
+            InitSection(ref bottom, panel12, button30);
+            InitSection(ref bottom, panel8, button36);
+            InitSection(ref bottom, panel3, button4);
+            InitSection(ref bottom, panel9, button37);
             // Docked to fill only after the sections are set up.
             panelScroller.Dock = DockStyle.Fill;
             ShowLogo.Image = Logo.Standard;
@@ -206,8 +206,6 @@ namespace Lannonia
             ms.Text = GlobalVars.Vars.snapMessageTick.ToString("0");
 
             Grid.Checked = GlobalVars.Vars.GridLines == 1;
-            BonBund.Text = tabelData.BonBund;
-            TilgodeBund.Text = tabelData.TilgodeBund;
 
             BonBund.Text = tabelData.BonBund;
             TilgodeBund.Text = tabelData.TilgodeBund;
