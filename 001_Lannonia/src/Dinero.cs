@@ -26,8 +26,8 @@ namespace Lannonia
             string key = modUtils.EncodeBase64(clientID + ":" + Secret);
             string token_content = tabelData.dAPI.Trim();
             modjsonHandler JSON = new modjsonHandler();
-            string token_url = "grant_type=password&scope=read%20write&username=" + token_content + "&password=" + token_content;
-            string res = await JSON.PostJsonAsync(commun.CallBackModes.PostDINERO_GetAccessToken, "https://authz.dinero.dk/dineroapi/oauth/token", key, token_url);
+            string token_body = "grant_type=password&scope=read%20write&username=" + token_content + "&password=" + token_content;
+            string res = await JSON.PostJsonAsync(commun.CallBackModes.PostDINERO_GetAccessToken, "https://authz.dinero.dk/dineroapi/oauth/token", key, token_body);
             JSON.jsonCode(res);
             return JSON.getString("access_token", "");
         }
@@ -100,7 +100,7 @@ namespace Lannonia
             string fileName = "";
             string res = "";
 
-            SA = new StorageTable("tabelKassesalg", "kasseID");
+            SA = new StorageTable("tabelKassesalg", "kassesalgID");
             data = new StorageDataWorker();
 
             SA.Select(SQLType.standard, "Bilag, Bon", "loginID=" + loginID.ToString() + " AND BonType=1 AND Dato>=" + SA.SQLDateTime(new DateTime(Dato.Year, Dato.Month, Dato.Day, 0, 0, 0)) + " AND Dato<=" + SA.SQLDateTime(new DateTime(Dato.Year, Dato.Month, Dato.Day, 23, 59, 59)), "Bilag DESC", "");

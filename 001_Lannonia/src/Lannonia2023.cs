@@ -238,7 +238,7 @@ namespace Lannonia
             }
 
 
-            DT = new StorageTable("tabelKassesalg", "kasseID", 0);
+            DT = new StorageTable("tabelKassesalg", "kassesalgID", 0);
             DW = new StorageDataWorker();
             DT.Select(SQLType.standard, "Bilag, Bon", "loginID=" + loginID.ToString() + " AND BonType=1 AND Dato>=" + DT.SQLDateTime(new DateTime(Dato.Year, Dato.Month, Dato.Day)) + " AND Dato<=" + DT.SQLDateTime(new DateTime(Dato.Year, Dato.Month, Dato.Day, 23, 59, 59)), "Bilag DESC", "");
             int countfiles = 0;

@@ -9,7 +9,7 @@ namespace Lannonia
 
         public List<StorageRow> rows = new List<StorageRow>(500);
         public StorageFieldCache GlobalCache = new StorageFieldCache();
-        public int newInternelID = 1;
+        public int newInternalID = 1;
         public string _KeyField = "";
 
         public StorageData(string keyfield)
@@ -25,7 +25,7 @@ namespace Lannonia
             // A fresh list and cache replace the old ones and internal ids restart at 1.
             rows = new List<StorageRow>();
             GlobalCache = new StorageFieldCache();
-            newInternelID = 1;
+            newInternalID = 1;
         }
         public void Insert(StorageRow R)
         {

@@ -243,7 +243,7 @@ namespace Lannonia
                 ok = driver.Update(DW, Table, KeyField, VirtualFields);
             else if (Table == "")
             {
-                DW.activeRow.setInt(KeyField, newInternelID++);
+                DW.activeRow.setInt(KeyField, newInternalID++);
                 ok = true;
             }
             else
