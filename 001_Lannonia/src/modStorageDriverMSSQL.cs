@@ -435,8 +435,7 @@ namespace Lannonia
             SQLCommand = SQLCommand.Replace("{1}", Table);
             SQLCommand = SQLCommand.Replace("{3}", tabelLogin.getSection(Table));
 
-            string keywhere = "";
-            keywhere = "(" + Keyfield + "=" + DW.activeRow.getInt(Keyfield).ToString("0") + ")";
+            string keywhere = "(" + Keyfield + "=" + DW.activeRow.getInt(Keyfield).ToString("0") + ")";
             SQLCommand = SQLCommand.Replace("{4}", " AND " + keywhere);
             if (!createupdate(DW, Keyfield, VirtualFields))
             {
@@ -496,8 +495,7 @@ namespace Lannonia
             SQLCommand = SQLCommand.Replace("{1}", Table);
             SQLCommand = SQLCommand.Replace("{3}", tabelLogin.getSection(Table));
 
-            string keywhere = "";
-            keywhere = "(" + Keyfield + "=" + DW.activeRow.getInt(Keyfield).ToString("0") + ")";
+            string keywhere = "(" + Keyfield + "=" + DW.activeRow.getInt(Keyfield).ToString("0") + ")";
             SQLCommand = SQLCommand.Replace("{4}", " AND " + keywhere);
             if (!createupdate(DW, Keyfield, VirtualFields))
             {
@@ -533,7 +531,7 @@ namespace Lannonia
                     using (SqlCommand dbcmd = new SqlCommand(SQLCommand, dbcon))
                     {
                         dbcmd.CommandTimeout = 240;
-                        int checknumber = Convert.ToInt32(dbcmd.ExecuteNonQuery());
+                        dbcmd.ExecuteNonQuery();
                         DW.activeRow.Modified = false;
                         return true;
                     }
@@ -571,8 +569,7 @@ namespace Lannonia
             SQLCommand = SQLCommand.Replace("{2}", fields);
             SQLCommand = SQLCommand.Replace("{3}", tabelLogin.getSection(Table));
 
-            string keywhere = "";
-            keywhere = "(" + where + ")";
+            string keywhere = "(" + where + ")";
             SQLCommand = SQLCommand.Replace("{4}", " AND " + keywhere);
             try
             {
@@ -604,7 +601,7 @@ namespace Lannonia
                     using (SqlCommand dbcmd = new SqlCommand(SQLCommand, dbcon))
                     {
                         dbcmd.CommandTimeout = 240;
-                        int checknumber = Convert.ToInt32(dbcmd.ExecuteNonQuery());
+                        dbcmd.ExecuteNonQuery();
                         return true;
                     }
                 }
@@ -661,7 +658,7 @@ namespace Lannonia
                     using (SqlCommand dbcmd = new SqlCommand(SQLCommand, dbcon))
                     {
                         dbcmd.CommandTimeout = 240;
-                        int checknumber = Convert.ToInt32(dbcmd.ExecuteNonQuery());
+                        dbcmd.ExecuteNonQuery();
                         return true;
                     }
                 }
