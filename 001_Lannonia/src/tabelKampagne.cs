@@ -39,7 +39,7 @@ internal class tabelKampagne
     private static int foundKampagne(int antal, decimal kampPris, decimal kampRabat, ref decimal pris, ref decimal rabat, ref decimal belob)
     {
         // Example: price 100, discount 10%, quantity 2 gives 180.
-        belob = (pris - pris * rabat / 100m) * (decimal)antal;
+        belob = (pris - pris * rabat / 100m) * antal;
         decimal tilbud = 0m;
         if (kampRabat > 0m)
         {
@@ -47,7 +47,7 @@ internal class tabelKampagne
             // to the current price. For example, 100 at 25% times 2 gives 150, which beats 180.
             if (kampPris < 0.01m)
             {
-                tilbud = (pris - pris * kampRabat / 100m) * (decimal)antal;
+                tilbud = (pris - pris * kampRabat / 100m) * antal;
                 if (tilbud < belob)
                 {
                     rabat = kampRabat;
@@ -57,7 +57,7 @@ internal class tabelKampagne
             }
             if (kampPris >= 0.01m)
             {
-                tilbud = (kampPris - kampPris * kampRabat / 100m) * (decimal)antal;
+                tilbud = (kampPris - kampPris * kampRabat / 100m) * antal;
                 if (tilbud < belob)
                 {
                     pris = kampPris;
@@ -72,7 +72,7 @@ internal class tabelKampagne
         // 0).
         if (kampPris >= 0.01m)
         {
-            tilbud = kampPris * (decimal)antal;
+            tilbud = kampPris * antal;
             if (tilbud < belob)
             {
                 pris = kampPris;
@@ -117,7 +117,7 @@ internal class tabelKampagne
             while (DT.findNextRow(kampagneWorker))
             {
                 string code = kampagneWorker.activeRow.getString("Code");
-                if (code == varenummer || code == baseVarenummer || kampagneWorker.activeRow.getString("Code") == gruppeKode || kampagneWorker.activeRow.getString("Code") == kontaktKode)
+                if (code == varenummer || code == baseVarenummer || code == gruppeKode || code == kontaktKode)
                 {
                     total += posWorker.activeRow.getInt("Antal");
                     posRow.Add(posWorker.activeRow);
@@ -155,7 +155,7 @@ internal class tabelKampagne
             }
             else
             {
-                belob = (pris - pris * rabat / 100m) * (decimal)antal;
+                belob = (pris - pris * rabat / 100m) * antal;
             }
             posLine.setDecimal("Salgspris", pris);
             posLine.setDecimal("Rabat", rabat);

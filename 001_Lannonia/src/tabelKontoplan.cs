@@ -12,10 +12,7 @@ namespace Lannonia
         public static void Load()
         {
 
-            if (DT.Select(SQLType.standard, "*", "", "", ""))
-            {
-            }
-            else
+            if (!DT.Select(SQLType.standard, "*", "", "", ""))
             {
                 subformSvarBoks.Svar(null, "Kunne ikke hente kontoplan","",MessageBoxButtons.OK);
             }

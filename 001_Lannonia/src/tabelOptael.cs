@@ -62,7 +62,7 @@ namespace Lannonia
                 lwrk.activeRow.setInt("Difference", Antal - Forventet);
                 lwrk.activeRow.setInt("gruppeID", gruppeID);
                 lwrk.activeRow.setInt("Afdeling", tabelVaregruppe.getIntValue(gruppeID, "Afdeling"));
-                lwrk.activeRow.setDecimal("Belob", (decimal)(Antal - Forventet) * kostPris);
+                lwrk.activeRow.setDecimal("Belob", (Antal - Forventet) * kostPris);
                 activeDT.Commit(lwrk);
 
             }
@@ -178,7 +178,7 @@ namespace Lannonia
                                 lwrk.activeRow.setInt("Talt", Talt + Antal);
                                 lwrk.activeRow.setInt("Difference", Differ + Antal);
 
-                                lwrk.activeRow.setDecimal("Belob", wrk.activeRow.getDecimal("Kost") * (decimal)(Differ + Antal));
+                                lwrk.activeRow.setDecimal("Belob", wrk.activeRow.getDecimal("Kost") * (Differ + Antal));
                                 activeDT.Commit(lwrk);
 
                                 return true;
@@ -197,7 +197,7 @@ namespace Lannonia
                                 lwrk.activeRow.setInt("Talt", Antal);
                                 lwrk.activeRow.setInt("Difference", Differ + Antal);
 
-                                lwrk.activeRow.setDecimal("Belob", wrk.activeRow.getDecimal("Kost") * (decimal)(Differ + Antal));
+                                lwrk.activeRow.setDecimal("Belob", wrk.activeRow.getDecimal("Kost") * (Differ + Antal));
                                 activeDT.Commit(lwrk);
 
                                 return true;
@@ -217,7 +217,7 @@ namespace Lannonia
                         lwrk.activeRow.setInt("Difference", Antal);
                         lwrk.activeRow.setInt("Afdeling", tabelVaregruppe.getIntValue(gruppeID, "Afdeling"));
                         lwrk.activeRow.setInt("gruppeID", gruppeID);
-                        lwrk.activeRow.setDecimal("Belob", wrk.activeRow.getDecimal("Kost") * (decimal)Antal);
+                        lwrk.activeRow.setDecimal("Belob", wrk.activeRow.getDecimal("Kost") * Antal);
                         activeDT.Commit(lwrk);
                         return true;
                     }
