@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.VisualBasic;
 
 namespace Lannonia
 {
@@ -122,7 +121,7 @@ namespace Lannonia
         {
             // The search starts just before RowPointer, or at the last row when rows were removed
             // since; with RowPointer at -1 the loop does not run and the method returns false.
-            for (int i = Math.Min(DW.RowPointer, rows.Count) - 1; i >= 0; i += -1)
+            for (int i = Math.Min(DW.RowPointer, rows.Count) - 1; i >= 0; i--)
             {
                 var R = rows[i];
                 bool match = true;
