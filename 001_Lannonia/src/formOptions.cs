@@ -178,8 +178,8 @@ namespace Lannonia
 
         private void CompanyData_Shown(object sender, EventArgs e)
         {
-            // One counter is passed by ref through every InitSection call, pairing each section panel
-            // with its menu button in the order listed.
+            // One counter is passed by ref through every InitSection call, pairing each section
+            // panel with its menu button in the order listed.
             int bottom = 0;
             InitSection(ref bottom, panel1, button3);
             InitSection(ref bottom, panel4, button5);

@@ -54,7 +54,7 @@ namespace ElbeTor
             fontGuess = (fontGuess / Page.HeightMM) * Page.ClientSize.Height;
             // Empirical factor "1.6" below
             fontGuess /= 1.6m;
-            // Resize the font, keeping the steps "Font y" and "Font ned" made on the size fitted last.
+            // Resize the font, keeping the steps "Font op" and "Font ned" made on the size fitted last.
             float extra = fitted > 0 ? Page.Font.Size - fitted : 0;
             fitted = (float)fontGuess;
             Page.Font = new Font(Page.Font.FontFamily, Math.Max(1, fitted + extra), Page.Font.Style);
